@@ -264,7 +264,11 @@ namespace PELVORIO
 				DataRow	dr2 = frmM.mstK.Rows.Find(dr["pID"]);
 				l1 = dv.Find(new object[]{dr2["sNum"], dr2["ID"]});
 
-				treeView1.SelectedNode= treeView1.Nodes[asF].Nodes[l1].Nodes[l2];
+				if (treeView1.Nodes[asF].Nodes[l1].FirstNode == null) {
+					treeView1.SelectedNode= treeView1.Nodes[asF].Nodes[l1];
+				}else{
+					treeView1.SelectedNode= treeView1.Nodes[asF].Nodes[l1].Nodes[l2];
+				}
 			}else if (stLv == 3) {
 
 				if (stID < 0) {
