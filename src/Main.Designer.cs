@@ -16,7 +16,9 @@ namespace PELVORIO
         private System.Windows.Forms.ToolStripMenuItem 保存ToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem 終了ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 入力ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 科目編集ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 伝票入力ToolStripMenuItem;
 
         /// <summary>
         /// 処理期間
@@ -51,7 +53,9 @@ namespace PELVORIO
             this.保存ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.終了ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.入力ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.科目編集ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.伝票入力ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
@@ -64,7 +68,7 @@ namespace PELVORIO
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ファイルToolStripMenuItem,
-            this.科目編集ToolStripMenuItem});
+            this.入力ToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(380, 24);
@@ -98,11 +102,25 @@ namespace PELVORIO
             this.終了ToolStripMenuItem.Text = "終了";
             this.終了ToolStripMenuItem.Click += new System.EventHandler(this.終了ToolStripMenuItem_Click);
             // 
+            // 入力ToolStripMenuItem
+            // 
+            this.入力ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.科目編集ToolStripMenuItem,
+            this.伝票入力ToolStripMenuItem});
+            this.入力ToolStripMenuItem.Name = "入力ToolStripMenuItem";
+            this.入力ToolStripMenuItem.Text = "入力";
+            // 
             // 科目編集ToolStripMenuItem
             // 
             this.科目編集ToolStripMenuItem.Name = "科目編集ToolStripMenuItem";
             this.科目編集ToolStripMenuItem.Text = "科目編集";
             this.科目編集ToolStripMenuItem.Click += new System.EventHandler(this.科目編集ToolStripMenuItem_Click);
+            // 
+            // 伝票入力ToolStripMenuItem
+            // 
+            this.伝票入力ToolStripMenuItem.Name = "伝票入力ToolStripMenuItem";
+            this.伝票入力ToolStripMenuItem.Text = "伝票入力";
+            this.伝票入力ToolStripMenuItem.Click += new System.EventHandler(this.伝票入力ToolStripMenuItem_Click);
             // 
             // label1
             // 

@@ -161,6 +161,14 @@ namespace PELVORIO
             frm.editmodeflg = true;
             frm.ShowDialog();
         }
+
+        private void 伝票入力ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            InputI frm = new InputI(1, -10);
+            frm.frmM = this;
+            frm.Ft = Font;
+            frm.ShowDialog();
+        }
         #endregion
     }
 }

@@ -33,7 +33,7 @@ namespace PELVORIO.Tests
             Assert.Equal("車両", k3["mname"]);
             Assert.Equal(id, k3["ppID"]);
             Assert.Single(m.tblTr.Select("pID = -10 AND sID = " + k3["ID"] + " AND sppID = " + id + " AND spppID = 3"));
-            Assert.Equal(0, tv.Nodes[3].Nodes[tv.Nodes[3].Nodes.Count - 1].Nodes.Count);   // 葉として表示
+            Assert.Empty(tv.Nodes[3].Nodes[tv.Nodes[3].Nodes.Count - 1].Nodes);   // 葉として表示
 
             // 名前の変更は連鎖にも及ぶ
             tv.SelectedNode = tv.Nodes[3].Nodes[tv.Nodes[3].Nodes.Count - 1];
