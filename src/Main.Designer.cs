@@ -19,6 +19,9 @@ namespace PELVORIO
         private System.Windows.Forms.ToolStripMenuItem 入力ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 科目編集ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 伝票入力ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 元帳ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 科目別元帳ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 相手先別元帳ToolStripMenuItem;
 
         /// <summary>
         /// 処理期間
@@ -56,6 +59,9 @@ namespace PELVORIO
             this.入力ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.科目編集ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.伝票入力ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.元帳ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.科目別元帳ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.相手先別元帳ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
@@ -68,7 +74,8 @@ namespace PELVORIO
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ファイルToolStripMenuItem,
-            this.入力ToolStripMenuItem});
+            this.入力ToolStripMenuItem,
+            this.元帳ToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(380, 24);
@@ -121,6 +128,26 @@ namespace PELVORIO
             this.伝票入力ToolStripMenuItem.Name = "伝票入力ToolStripMenuItem";
             this.伝票入力ToolStripMenuItem.Text = "伝票入力";
             this.伝票入力ToolStripMenuItem.Click += new System.EventHandler(this.伝票入力ToolStripMenuItem_Click);
+            // 
+            // 元帳ToolStripMenuItem
+            // 
+            this.元帳ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.科目別元帳ToolStripMenuItem,
+            this.相手先別元帳ToolStripMenuItem});
+            this.元帳ToolStripMenuItem.Name = "元帳ToolStripMenuItem";
+            this.元帳ToolStripMenuItem.Text = "元帳";
+            // 
+            // 科目別元帳ToolStripMenuItem
+            // 
+            this.科目別元帳ToolStripMenuItem.Name = "科目別元帳ToolStripMenuItem";
+            this.科目別元帳ToolStripMenuItem.Text = "科目別元帳";
+            this.科目別元帳ToolStripMenuItem.Click += new System.EventHandler(this.科目別元帳ToolStripMenuItem_Click);
+            // 
+            // 相手先別元帳ToolStripMenuItem
+            // 
+            this.相手先別元帳ToolStripMenuItem.Name = "相手先別元帳ToolStripMenuItem";
+            this.相手先別元帳ToolStripMenuItem.Text = "相手先別元帳";
+            this.相手先別元帳ToolStripMenuItem.Click += new System.EventHandler(this.相手先別元帳ToolStripMenuItem_Click);
             // 
             // label1
             // 

@@ -169,6 +169,22 @@ namespace PELVORIO
             frm.Ft = Font;
             frm.ShowDialog();
         }
+
+        private void 科目別元帳ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Mototyo frm = new Mototyo();
+            frm.frmM = this;
+            frm.Ft = Font;
+            frm.ShowDialog();
+        }
+
+        private void 相手先別元帳ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            AMototyo frm = new AMototyo();
+            frm.frmM = this;
+            frm.Ft = Font;
+            frm.ShowDialog();
+        }
         #endregion
     }
 }

@@ -1000,7 +1000,10 @@ namespace PELVORIO
 		private bool checkKA( long kID, int kLevel ){
 			bool ret = false;
 			DataRow dR;
-			if( kLevel == 1 ){
+			if( kLevel == 0 ){
+				ret = kID >= 0 && kID <= 4;
+			}
+			else if( kLevel == 1 ){
 				dR = frmM.mstK.Rows.Find( kID );
 				if( dR != null ){
 					ret = true;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -12,51 +13,84 @@ namespace PELVORIO.Tests
     // 画面の手続きを呼び、途中で開くモーダルダイアログに順に答える
     static class Ui
     {
+        // 答えの列は入れ子の呼び出しと共有する（入れ子の答えが先）
+        static LinkedList<Action<Form>> queue = new LinkedList<Action<Form>>();
+        static HashSet<Form> seen;
+        static List<Timer> timers;
+        static string unexpected;
+        static ExceptionDispatchInfo error;
+        static int depth;
+
         public static void Answer(Action act, params Action<Form>[] answers)
         {
-            Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
-            HashSet<Form> seen = new HashSet<Form>();
-            List<Timer> timers = new List<Timer>();
-            string unexpected = null;
-            EventHandler tick = null;
-            // 答える間は次のダイアログを新しいタイマーで待つ（タイマーは自分の Tick 中には鳴らない）
-            Action arm = delegate {
-                Timer t = new Timer();
-                t.Interval = 20;
-                t.Tick += tick;
-                timers.Add(t);
-                t.Start();
-            };
-            tick = delegate(object sender, EventArgs e) {
-                foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
-                {
-                    if (!f.Modal || !f.Visible || seen.Contains(f))
-                        continue;
-                    seen.Add(f);
-                    ((Timer)sender).Stop();
-                    arm();
-                    if (queue.Count > 0)
-                        queue.Dequeue()(f);
-                    else
-                    {
-                        unexpected = f.GetType().Name + " " + f.Text;
-                        f.DialogResult = DialogResult.Cancel;
-                    }
-                    break;
-                }
-            };
-            arm();
+            bool outer = depth == 0;
+            if (outer)
+            {
+                queue.Clear();
+                seen = new HashSet<Form>(Application.OpenForms.Cast());
+                timers = new List<Timer>();
+                unexpected = null;
+                error = null;
+                Arm();
+            }
+            int rest = queue.Count;
+            for (int i = answers.Length - 1; i >= 0; i--)
+                queue.AddFirst(answers[i]);
+            depth++;
             try { act(); }
             finally
             {
-                foreach (Timer t in timers)
-                {
-                    t.Stop();
-                    t.Dispose();
-                }
+                depth--;
+                if (outer)
+                    foreach (Timer t in timers)
+                    {
+                        t.Stop();
+                        t.Dispose();
+                    }
             }
+            if (error != null)
+                error.Throw();
             Assert.Null(unexpected);
-            Assert.Empty(queue);
+            Assert.Equal(rest, queue.Count);
+        }
+
+        // 答える間は次のダイアログを新しいタイマーで待つ（タイマーは自分の Tick 中には鳴らない）
+        static void Arm()
+        {
+            Timer t = new Timer();
+            t.Interval = 20;
+            t.Tick += Tick;
+            timers.Add(t);
+            t.Start();
+        }
+
+        static void Tick(object sender, EventArgs e)
+        {
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            {
+                if (!f.Modal || !f.Visible || seen.Contains(f))
+                    continue;
+                seen.Add(f);
+                ((Timer)sender).Stop();
+                Arm();
+                if (queue.Count == 0)
+                {
+                    unexpected = f.GetType().Name + " " + f.Text;
+                    f.DialogResult = DialogResult.Cancel;
+                    return;
+                }
+                Action<Form> answer = queue.First.Value;
+                queue.RemoveFirst();
+                try { answer(f); }
+                catch (Exception ex)
+                {
+                    // 失敗した答えのダイアログは閉じ、Answer の後で投げ直す
+                    if (error == null)
+                        error = ExceptionDispatchInfo.Capture(ex is TargetInvocationException ? ex.InnerException : ex);
+                    f.DialogResult = DialogResult.Cancel;
+                }
+                return;
+            }
         }
 
         // 新しい帳簿を開いた主画面
@@ -64,6 +98,18 @@ namespace PELVORIO.Tests
         {
             Main m = new Main();
             m.openFile(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml"));
+            return m;
+        }
+
+        // 小さな帳簿：現金の期首 10,000、5月と6月の支出、6月の給料
+        public static Main SmallBook()
+        {
+            Main m = NewBook();
+            m.mstA.Rows.Add(1L, "スーパー", 0L);
+            m.tblTr.Select("pID = -10 AND sID = 5")[0]["kinDb"] = 10000L;
+            Voucher(m, new DateTime(2026, 5, 20), 1, 5, (3, 0, 1000, "牛乳 パン"));
+            Voucher(m, new DateTime(2026, 6, 5), 1, 5, (3, 0, 2000, "米"), (4, 0, 500, "洗剤"));
+            Voucher(m, new DateTime(2026, 6, 25), -10, 5, (1, 30000, 0, "給料"));
             return m;
         }
 
@@ -104,6 +150,29 @@ namespace PELVORIO.Tests
                     return c;
             }
             return null;
+        }
+
+        // ファイル保存ダイアログにファイル名を入れて保存を押す
+        public static Action<Form> SaveAs(string path)
+        {
+            return f => {
+                foreach (Control c in All(f))
+                    if (c is ComboBox)
+                        c.Text = path;
+                foreach (Control c in All(f))
+                    if (c is Button && ((Button)c).DialogResult != DialogResult.Cancel && c.Text.StartsWith("Save"))
+                        ((Button)c).PerformClick();
+            };
+        }
+
+        static IEnumerable<Control> All(Control p)
+        {
+            foreach (Control c in p.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                    yield return d;
+            }
         }
 
         public static Action<Form> Press(DialogResult r)
