@@ -253,7 +253,7 @@ namespace PELVORIO {
             if (comboBoxCpr.SelectedIndex == 0) {
                 int flg;
                 if (nenFlg == 0) flg = 0; else flg = -1;
-                if (comboBoxMth.SelectedIndex < getu) flg += 1;
+                if (comboBoxMth.SelectedIndex + 1 < getu) flg += 1;
                 df = new DateTime(Convert.ToInt32(numericUpDown1.Value) + flg, comboBoxMth.SelectedIndex + 1, nichi);
                 if (getuFlg == 1) df = df.AddMonths(-1);
                 dt = df.AddMonths(1).AddDays(-1);
@@ -271,7 +271,7 @@ namespace PELVORIO {
                 columnHeader2.Text = "前年度";
                 int flg;
                 if (nenFlg == 0) flg = 0; else flg = -1;
-                if (comboBoxMth.SelectedIndex < getu) flg += 1;
+                if (comboBoxMth.SelectedIndex + 1 < getu) flg += 1;
                 df = new DateTime(Convert.ToInt32(numericUpDown1.Value) + flg, comboBoxMth.SelectedIndex + 1, nichi);
                 if (getuFlg == 1) df = df.AddMonths(-1);
                 dt = df.AddMonths(1).AddDays(-1);
@@ -564,8 +564,8 @@ namespace PELVORIO {
 
                 wStr = "";
                 wStr = numericUpDown1.Value.ToString() + "年度 ";
-                if (comboBoxMth.SelectedIndex != 0) {
-                    wStr = wStr + comboBoxMth.SelectedIndex.ToString() + "月  ";
+                if (comboBoxCpr.SelectedIndex != 1) {
+                    wStr = wStr + (comboBoxMth.SelectedIndex + 1).ToString() + "月  ";
                 }
                 wStr = wStr + strKamoku + " 比較分析";
 

@@ -970,6 +970,7 @@ namespace PELVORIO
 			frm.dtFrom = df;
 			frm.dtTo = dt;
 			frm.labelSK.Text = dVloss[lvIndexCol[0]]["kamoku"].ToString();
+			frm.asFlg = Convert.ToInt32(dVloss[lvIndexCol[0]]["asFlg"]);
 			if (Convert.ToInt32(dVloss[lvIndexCol[0]]["asFlg"]) <= 1)
 			{
 				frm.plFlg = true;
@@ -998,6 +999,7 @@ namespace PELVORIO
 			frm.dtFrom = df;
 			frm.dtTo = dt;
 			frm.labelSK.Text = dVprof[lvIndexCol[0]]["kamoku"].ToString();
+			frm.asFlg = Convert.ToInt32(dVprof[lvIndexCol[0]]["asFlg"]);
 			if (Convert.ToInt32(dVprof[lvIndexCol[0]]["asFlg"]) <= 1)
 			{
 				frm.plFlg = true;

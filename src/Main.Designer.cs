@@ -22,6 +22,12 @@ namespace PELVORIO
         private System.Windows.Forms.ToolStripMenuItem 元帳ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 科目別元帳ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 相手先別元帳ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 集計ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 資産負債残高ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 損益計算ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem キャッシュフローToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 円グラフToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 比較分析ToolStripMenuItem;
 
         /// <summary>
         /// 処理期間
@@ -62,6 +68,12 @@ namespace PELVORIO
             this.元帳ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.科目別元帳ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.相手先別元帳ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.集計ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.資産負債残高ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.損益計算ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.キャッシュフローToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.円グラフToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.比較分析ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
@@ -75,7 +87,8 @@ namespace PELVORIO
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ファイルToolStripMenuItem,
             this.入力ToolStripMenuItem,
-            this.元帳ToolStripMenuItem});
+            this.元帳ToolStripMenuItem,
+            this.集計ToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(380, 24);
@@ -148,6 +161,47 @@ namespace PELVORIO
             this.相手先別元帳ToolStripMenuItem.Name = "相手先別元帳ToolStripMenuItem";
             this.相手先別元帳ToolStripMenuItem.Text = "相手先別元帳";
             this.相手先別元帳ToolStripMenuItem.Click += new System.EventHandler(this.相手先別元帳ToolStripMenuItem_Click);
+            // 
+            // 集計ToolStripMenuItem
+            // 
+            this.集計ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.資産負債残高ToolStripMenuItem,
+            this.損益計算ToolStripMenuItem,
+            this.キャッシュフローToolStripMenuItem,
+            this.円グラフToolStripMenuItem,
+            this.比較分析ToolStripMenuItem});
+            this.集計ToolStripMenuItem.Name = "集計ToolStripMenuItem";
+            this.集計ToolStripMenuItem.Text = "集計";
+            // 
+            // 資産負債残高ToolStripMenuItem
+            // 
+            this.資産負債残高ToolStripMenuItem.Name = "資産負債残高ToolStripMenuItem";
+            this.資産負債残高ToolStripMenuItem.Text = "資産負債残高";
+            this.資産負債残高ToolStripMenuItem.Click += new System.EventHandler(this.資産負債残高ToolStripMenuItem_Click);
+            // 
+            // 損益計算ToolStripMenuItem
+            // 
+            this.損益計算ToolStripMenuItem.Name = "損益計算ToolStripMenuItem";
+            this.損益計算ToolStripMenuItem.Text = "損益計算";
+            this.損益計算ToolStripMenuItem.Click += new System.EventHandler(this.損益計算ToolStripMenuItem_Click);
+            // 
+            // キャッシュフローToolStripMenuItem
+            // 
+            this.キャッシュフローToolStripMenuItem.Name = "キャッシュフローToolStripMenuItem";
+            this.キャッシュフローToolStripMenuItem.Text = "キャッシュフロー";
+            this.キャッシュフローToolStripMenuItem.Click += new System.EventHandler(this.キャッシュフローToolStripMenuItem_Click);
+            // 
+            // 円グラフToolStripMenuItem
+            // 
+            this.円グラフToolStripMenuItem.Name = "円グラフToolStripMenuItem";
+            this.円グラフToolStripMenuItem.Text = "円グラフ";
+            this.円グラフToolStripMenuItem.Click += new System.EventHandler(this.円グラフToolStripMenuItem_Click);
+            // 
+            // 比較分析ToolStripMenuItem
+            // 
+            this.比較分析ToolStripMenuItem.Name = "比較分析ToolStripMenuItem";
+            this.比較分析ToolStripMenuItem.Text = "比較分析";
+            this.比較分析ToolStripMenuItem.Click += new System.EventHandler(this.比較分析ToolStripMenuItem_Click);
             // 
             // label1
             // 

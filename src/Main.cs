@@ -185,6 +185,46 @@ namespace PELVORIO
             frm.Ft = Font;
             frm.ShowDialog();
         }
+
+        private void 資産負債残高ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Bs frm = new Bs();
+            frm.frmM = this;
+            frm.Ft = Font;
+            frm.ShowDialog();
+        }
+
+        private void 損益計算ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ProfitLoss frm = new ProfitLoss();
+            frm.frmM = this;
+            frm.Ft = Font;
+            frm.ShowDialog();
+        }
+
+        private void キャッシュフローToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Cf frm = new Cf();
+            frm.frmM = this;
+            frm.Ft = Font;
+            frm.ShowDialog();
+        }
+
+        private void 円グラフToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Cgraph frm = new Cgraph();
+            frm.frmM = this;
+            frm.Ft = Font;
+            frm.ShowDialog();
+        }
+
+        private void 比較分析ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Ana frm = new Ana();
+            frm.frmM = this;
+            frm.Ft = Font;
+            frm.ShowDialog();
+        }
         #endregion
     }
 }

@@ -187,7 +187,7 @@ namespace PELVORIO
             df = Tdt.Date;
             dt = dateTimePicker3.Value.Date;
 
-            DataView mstView = new DataView(frmM.mstK, "asFlg>=2", "ID ASC", DataViewRowState.CurrentRows);
+            DataView mstView = new DataView(frmM.mstK, "asFlg<=1", "ID ASC", DataViewRowState.CurrentRows);
 
             int sMode = comboBoxLevel.SelectedIndex;
 
@@ -234,13 +234,13 @@ namespace PELVORIO
                 }
                 string kmx = "";
                 kmx = mstView[i]["mname"].ToString();
-                if (Convert.ToInt32(mstView[i]["asFlg"]) == 2)
+                if (Convert.ToInt32(mstView[i]["asFlg"]) == 0)
                 {
                     var rRow = dTblHst.NewRow();
                     rRow["ID"] = mstView[i]["ID"];
                     rRow["kamoku"] = kmx;
                     rRow["trnsType"] = 0;
-                    rRow["asFlg"] = 2;
+                    rRow["asFlg"] = 0;
                     rRow["kin"] = kss;
                     dTblHst.Rows.Add(rRow);
                     totalProfit += kss;
@@ -258,13 +258,13 @@ namespace PELVORIO
                     dTblHst.Rows.Add(rRow);
                     totalProfit += kss;
                 }
-                else if (Convert.ToInt32(mstView[i]["asFlg"]) == 4)
+                else if (Convert.ToInt32(mstView[i]["asFlg"]) == 1)
                 {
                     var rRow = dTblHst.NewRow();
                     rRow["ID"] = mstView[i]["ID"];
                     rRow["kamoku"] = kmx;
                     rRow["trnsType"] = 2;
-                    rRow["asFlg"] = 4;
+                    rRow["asFlg"] = 1;
                     rRow["kin"] = -kss;
                     dTblHst.Rows.Add(rRow);
                     totalLoss += -kss;
@@ -279,15 +279,15 @@ namespace PELVORIO
             totalGenkin = 0;
             if (sMode == 0)
             {
-                mstView = new DataView(frmM.mstK, "asFlg >=2", "ID ASC", DataViewRowState.CurrentRows);
+                mstView = new DataView(frmM.mstK, "asFlg <=1", "ID ASC", DataViewRowState.CurrentRows);
             }
             else if (sMode == 1)
             {
-                mstView = new DataView(frmM.mstK2, "asFlg >=2", "ID ASC", DataViewRowState.CurrentRows);
+                mstView = new DataView(frmM.mstK2, "asFlg <=1", "ID ASC", DataViewRowState.CurrentRows);
             }
             else
             {
-                mstView = new DataView(frmM.mstK3, "asFlg >=2", "ID ASC", DataViewRowState.CurrentRows);
+                mstView = new DataView(frmM.mstK3, "asFlg <=1", "ID ASC", DataViewRowState.CurrentRows);
             }
 
             for (int i = 0; i < mstView.Count; i++)
@@ -384,13 +384,13 @@ namespace PELVORIO
                 }
                 string kmx = "";
                 kmx = mstView[i]["mname"].ToString();
-                if (Convert.ToInt32(mstView[i]["asFlg"]) == 2)
+                if (Convert.ToInt32(mstView[i]["asFlg"]) == 0)
                 {
                     var rRow = dTblHst2.NewRow();
                     rRow["ID"] = mstView[i]["ID"];
                     rRow["kamoku"] = kmx;
                     rRow["trnsType"] = 0;
-                    rRow["asFlg"] = 2;
+                    rRow["asFlg"] = 0;
                     rRow["kin"] = kss;
                     DataRow drw;
                     if (sMode == 0)
@@ -443,13 +443,13 @@ namespace PELVORIO
                     dTblHst2.Rows.Add(rRow);
                     totalProfit += kss;
                 }
-                else if (Convert.ToInt32(mstView[i]["asFlg"]) == 4 && kss != 0)
+                else if (Convert.ToInt32(mstView[i]["asFlg"]) == 1 && kss != 0)
                 {
                     var rRow = dTblHst2.NewRow();
                     rRow["ID"] = mstView[i]["ID"];
                     rRow["kamoku"] = kmx;
                     rRow["trnsType"] = 2;
-                    rRow["asFlg"] = 4;
+                    rRow["asFlg"] = 1;
                     rRow["kin"] = -kss;
                     DataRow drw;
                     if (sMode == 0)
@@ -607,7 +607,7 @@ namespace PELVORIO
             MK.dtFrom = df;
             MK.dtTo = dt;
             MK.labelSK.Text = dVloss[sel[0]]["kamoku"].ToString();
-            MK.plFlg = false;
+            MK.plFlg = true;
             MK.ShowDialog();
 
             dspList();
@@ -633,7 +633,7 @@ namespace PELVORIO
             MK.dtFrom = df;
             MK.dtTo = dt;
             MK.labelSK.Text = dVprof[sel[0]]["kamoku"].ToString();
-            MK.plFlg = false;
+            MK.plFlg = true;
             MK.ShowDialog();
 
             dspList();

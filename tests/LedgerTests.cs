@@ -168,16 +168,10 @@ namespace PELVORIO.Tests
         // リストカラー（DspCol）と XML出力
         static void ColourAndXml(Form f, string colourColumn, Main m)
         {
-            string xml = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
-            Ui.Answer(() => { Ui.Click(f, "リストカラーToolStripMenuItem_Click"); Ui.Click(f, "xML出力ToolStripMenuItem_Click"); },
-                d => { F<ListBox>(d, "listBox1").SelectedItem = "LightPink"; d.DialogResult = DialogResult.OK; },
-                Ui.SaveAs(xml),
-                Ui.Press(DialogResult.OK));
+            Ui.Answer(() => Ui.Click(f, "リストカラーToolStripMenuItem_Click"),
+                d => { F<ListBox>(d, "listBox1").SelectedItem = "LightPink"; d.DialogResult = DialogResult.OK; });
             Assert.Equal(Color.LightPink.ToArgb(), m.tblConfg.Rows[0][colourColumn]);
-            DataSet x = new DataSet();
-            x.ReadXml(xml);
-            Assert.Equal(3, x.Tables["trans"].Rows.Count);
-            File.Delete(xml);
+            Assert.Equal(3, Ui.Xml(f, "xML出力ToolStripMenuItem_Click").Rows.Count);
         }
 
         [Fact]

@@ -129,7 +129,7 @@ namespace PELVORIO.Tests
             return id;
         }
 
-        // 科目選択（Ktree）で葉の科目を選ぶ
+        // 科目選択（Ktree）でその名前の科目を選ぶ
         public static Action<Form> Pick(string name)
         {
             return f => {
@@ -143,7 +143,7 @@ namespace PELVORIO.Tests
         {
             foreach (TreeNode n in nodes)
             {
-                if (n.Text == name && n.FirstNode == null)
+                if (n.Text == name)
                     return n;
                 TreeNode c = Find(n.Nodes, name);
                 if (c != null)
@@ -173,6 +173,17 @@ namespace PELVORIO.Tests
                 foreach (Control d in All(c))
                     yield return d;
             }
+        }
+
+        // XML出力：保存先に答え、出力完了を閉じ、書かれた trans 要素を返す
+        public static DataTable Xml(Form f, string handler)
+        {
+            string xml = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            Answer(() => Click(f, handler), SaveAs(xml), Press(DialogResult.OK));
+            DataSet x = new DataSet();
+            x.ReadXml(xml);
+            System.IO.File.Delete(xml);
+            return x.Tables["trans"];
         }
 
         public static Action<Form> Press(DialogResult r)
