@@ -1226,7 +1226,7 @@ namespace PELVORIO
 
                 int pw = x + 100;
                 int mh = 30;
-                int mh2 = x + 50;
+                int mh2 = y + 50;
                 int p1h = picbH - mh - mh2;//p1h：層の高さ、d3：層の数
 
                 StringFormat f2b = new StringFormat();

@@ -28,6 +28,8 @@ namespace PELVORIO
         private System.Windows.Forms.ToolStripMenuItem キャッシュフローToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 円グラフToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 比較分析ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 月次推移ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 月次キャッシュフローToolStripMenuItem;
 
         /// <summary>
         /// 処理期間
@@ -74,6 +76,8 @@ namespace PELVORIO
             this.キャッシュフローToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.円グラフToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.比較分析ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.月次推移ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.月次キャッシュフローToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
@@ -169,7 +173,9 @@ namespace PELVORIO
             this.損益計算ToolStripMenuItem,
             this.キャッシュフローToolStripMenuItem,
             this.円グラフToolStripMenuItem,
-            this.比較分析ToolStripMenuItem});
+            this.比較分析ToolStripMenuItem,
+            this.月次推移ToolStripMenuItem,
+            this.月次キャッシュフローToolStripMenuItem});
             this.集計ToolStripMenuItem.Name = "集計ToolStripMenuItem";
             this.集計ToolStripMenuItem.Text = "集計";
             // 
@@ -202,6 +208,18 @@ namespace PELVORIO
             this.比較分析ToolStripMenuItem.Name = "比較分析ToolStripMenuItem";
             this.比較分析ToolStripMenuItem.Text = "比較分析";
             this.比較分析ToolStripMenuItem.Click += new System.EventHandler(this.比較分析ToolStripMenuItem_Click);
+            // 
+            // 月次推移ToolStripMenuItem
+            // 
+            this.月次推移ToolStripMenuItem.Name = "月次推移ToolStripMenuItem";
+            this.月次推移ToolStripMenuItem.Text = "月次推移";
+            this.月次推移ToolStripMenuItem.Click += new System.EventHandler(this.月次推移ToolStripMenuItem_Click);
+            // 
+            // 月次キャッシュフローToolStripMenuItem
+            // 
+            this.月次キャッシュフローToolStripMenuItem.Name = "月次キャッシュフローToolStripMenuItem";
+            this.月次キャッシュフローToolStripMenuItem.Text = "月次キャッシュフロー";
+            this.月次キャッシュフローToolStripMenuItem.Click += new System.EventHandler(this.月次キャッシュフローToolStripMenuItem_Click);
             // 
             // label1
             // 

@@ -225,6 +225,22 @@ namespace PELVORIO
             frm.Ft = Font;
             frm.ShowDialog();
         }
+
+        private void 月次推移ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Getuji frm = new Getuji();
+            frm.frmM = this;
+            frm.Ft = Font;
+            frm.ShowDialog();
+        }
+
+        private void 月次キャッシュフローToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            GetujiCsh frm = new GetujiCsh();
+            frm.frmM = this;
+            frm.Ft = Font;
+            frm.ShowDialog();
+        }
         #endregion
     }
 }

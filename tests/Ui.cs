@@ -194,13 +194,25 @@ namespace PELVORIO.Tests
         // private なイベントハンドラを呼ぶ
         public static void Click(object frm, string handler)
         {
-            frm.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(frm, new object[] { null, EventArgs.Empty });
+            for (Type t = frm.GetType(); ; t = t.BaseType)
+            {
+                MethodInfo mi = t.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (mi != null)
+                {
+                    mi.Invoke(frm, new object[] { null, EventArgs.Empty });
+                    return;
+                }
+            }
         }
 
         public static T Field<T>(object frm, string name)
         {
-            return (T)frm.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(frm);
+            for (Type t = frm.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (fi != null)
+                    return (T)fi.GetValue(frm);
+            }
         }
 
         static IEnumerable<Form> Cast(this FormCollection c)
