@@ -30,6 +30,9 @@ namespace PELVORIO
         private System.Windows.Forms.ToolStripMenuItem 比較分析ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 月次推移ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 月次キャッシュフローToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem リストToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 資産日記リストToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 前払個数管理ToolStripMenuItem;
 
         /// <summary>
         /// 処理期間
@@ -78,6 +81,9 @@ namespace PELVORIO
             this.比較分析ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.月次推移ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.月次キャッシュフローToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.リストToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.資産日記リストToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.前払個数管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
@@ -92,7 +98,8 @@ namespace PELVORIO
             this.ファイルToolStripMenuItem,
             this.入力ToolStripMenuItem,
             this.元帳ToolStripMenuItem,
-            this.集計ToolStripMenuItem});
+            this.集計ToolStripMenuItem,
+            this.リストToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(380, 24);
@@ -220,6 +227,26 @@ namespace PELVORIO
             this.月次キャッシュフローToolStripMenuItem.Name = "月次キャッシュフローToolStripMenuItem";
             this.月次キャッシュフローToolStripMenuItem.Text = "月次キャッシュフロー";
             this.月次キャッシュフローToolStripMenuItem.Click += new System.EventHandler(this.月次キャッシュフローToolStripMenuItem_Click);
+            // 
+            // リストToolStripMenuItem
+            // 
+            this.リストToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.資産日記リストToolStripMenuItem,
+            this.前払個数管理ToolStripMenuItem});
+            this.リストToolStripMenuItem.Name = "リストToolStripMenuItem";
+            this.リストToolStripMenuItem.Text = "リスト";
+            // 
+            // 資産日記リストToolStripMenuItem
+            // 
+            this.資産日記リストToolStripMenuItem.Name = "資産日記リストToolStripMenuItem";
+            this.資産日記リストToolStripMenuItem.Text = "資産・日記リスト";
+            this.資産日記リストToolStripMenuItem.Click += new System.EventHandler(this.資産日記リストToolStripMenuItem_Click);
+            // 
+            // 前払個数管理ToolStripMenuItem
+            // 
+            this.前払個数管理ToolStripMenuItem.Name = "前払個数管理ToolStripMenuItem";
+            this.前払個数管理ToolStripMenuItem.Text = "前払個数管理";
+            this.前払個数管理ToolStripMenuItem.Click += new System.EventHandler(this.前払個数管理ToolStripMenuItem_Click);
             // 
             // label1
             // 

@@ -241,6 +241,29 @@ namespace PELVORIO
             frm.Ft = Font;
             frm.ShowDialog();
         }
+
+        private void 資産日記リストToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MainlistAL frm = new MainlistAL();
+            frm.frmM = this;
+            frm.Ft = Font;
+            DataRow r = tblPswdAL.Rows[0];
+            if (!r.IsNull("ftn"))   //前回のフォント（ftst 1:斜体 2:太字）
+            {
+                int st = Convert.ToInt32(r["ftst"]);
+                frm.Ft = new Font(r["ftn"].ToString(), Convert.ToSingle(r["ftsz"]),
+                    ((st & 1) != 0 ? FontStyle.Italic : 0) | ((st & 2) != 0 ? FontStyle.Bold : 0));
+            }
+            frm.ShowDialog();
+        }
+
+        private void 前払個数管理ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Ppm frm = new Ppm();
+            frm.frmM = this;
+            frm.Ft = Font;
+            frm.ShowDialog();
+        }
         #endregion
     }
 }

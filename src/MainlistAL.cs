@@ -125,10 +125,6 @@ namespace PELVORIO {
                 this.columnHeader4.Width = Convert.ToInt32(r["w3"]);
                 this.columnHeader5.Width = Convert.ToInt32(r["w4"]);
                 this.columnHeader2.Width = Convert.ToInt32(r["w6"]);
-                this.listView1.Font = this.Ft;
-                this.label1.Font = new System.Drawing.Font(this.Ft.Name, this.label1.Font.Size, this.label1.Font.Style);
-                this.comboBox1.Font = this.Ft;
-                this.toolStripStatusLabel1.Text = "";
 
                 int yh;
                 int xw;
@@ -145,6 +141,10 @@ namespace PELVORIO {
                 this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
                 this.Location = new System.Drawing.Point((xw - this.Width) / 2 - 20, (yh - this.Height) / 2 - 20);
             }
+            this.listView1.Font = this.Ft;
+            this.label1.Font = new System.Drawing.Font(this.Ft.Name, this.label1.Font.Size, this.label1.Font.Style);
+            this.comboBox1.Font = this.Ft;
+            this.toolStripStatusLabel1.Text = "";
             this.loadFlg = true;
             this.Dsplist();           
         }
@@ -493,7 +493,7 @@ namespace PELVORIO {
                     }
                 }
                 this.Dsplist();
-                DataRow r = frmM.tblTrAL.Rows.Find(frm2.trID);
+                DataRow r = this.dTblTio.Rows.Find(frm2.trID);
                 int dIndex = 0;
                 switch (this.ListSort) {
                     case 0:
@@ -543,7 +543,7 @@ namespace PELVORIO {
                         }
                     }
                     this.Dsplist();
-                    DataRow r = frmM.tblTrAL.Rows.Find(thisID);
+                    DataRow r = this.dTblTio.Rows.Find(thisID);
 
                     int dIndex = 0;
                     switch (this.ListSort) {

@@ -351,8 +351,8 @@ namespace PELVORIO {
             if(IDs.Count == 0) {return;}
             int idx = IDs[0];
             //
-            DataRowView dRow = dView[idx];
-            DataView dView2 = new DataView(frmM.tblTr, "pID<0 AND sID=" + dView[idx]["ID"].ToString(), "", DataViewRowState.CurrentRows);
+            DataRow dRow = frmM.mstK3.Rows.Find(selKid);
+            DataView dView2 = new DataView(frmM.tblTr, "pID<0 AND sID=" + selKid.ToString(), "", DataViewRowState.CurrentRows);
             if (dView2.Count == 0) { return; }
             DataRowView dRow2 = dView2[0];
             //
