@@ -713,7 +713,6 @@ namespace PELVORIO
             int x0 = e.MarginBounds.Left + 1;
             int y0 = e.MarginBounds.Top + 1;
             int ss = 200;
-            int ss2 = 520;
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Far;
 
@@ -722,7 +721,6 @@ namespace PELVORIO
             int j = 0;
             int y2 = 15;
             Rectangle re = new Rectangle((x0 + ss) - 3, y2 + y0 + 2 * (height) + 5, 270+10, height * 4 - 5);
-            Rectangle re2 = new Rectangle((x0 + ss2) - 3, y2 + y0 + 2 * (height) + 5, 230+10, height * (maxi * 2 - 10) - 5);
             
 
 
@@ -768,7 +766,6 @@ namespace PELVORIO
                 else
                 {
                     prntPaymnt += prnKin;
-                    drcr = -1;
                 }
                 if (prnKin * drcr >= 0)
                 {
@@ -804,7 +801,7 @@ namespace PELVORIO
                     sbPrint.Append("＜ 経費 ＞");
                     sbPrint.Append("\n\n");
                     e.Graphics.DrawString(sbPrint.ToString(), fntM, Brushes.Black, x0, y0 + y2 + j * height);
-                    e.Graphics.DrawRectangle(Pens.Black, re2);
+                    e.Graphics.DrawRectangle(Pens.Black, (x0 + ss) - 3, y0 + y2 + j * height + 5, 270 + 10, height * 4 - 5);
 
                     j++; j++;
 
@@ -813,7 +810,7 @@ namespace PELVORIO
                 if (pos == dView.Count - 1)
                 {
                     j++;
-                    e.Graphics.DrawString("経費合計", fntM, Brushes.Black, x0 + ss + 470, y0 + y2 + j * height);
+                    e.Graphics.DrawString("経費合計", fntM, Brushes.Black, x0 + ss - 100, y0 + y2 + j * height);
                     if (prntPaymnt >= 0)
                     {
                         num = String.Format("¥{0:#,##0}", prntPaymnt);
@@ -822,12 +819,12 @@ namespace PELVORIO
                     {
                         num = String.Format("△¥{0:#,##0}", -prntPaymnt);
                     }
-                    rec = new RectangleF(x0 + ss + 500, y0 + y2 + j * height, 270, height);
+                    rec = new RectangleF(x0 + ss, y0 + y2 + j * height, 270, height);
                     e.Graphics.DrawString(num, fntM, Brushes.Black, rec, sf);
 
                     long totalFS = prntIncome - prntPaymnt;
                     j++;
-                    e.Graphics.DrawString("利益合計", fntM, Brushes.Black, x0 + ss + 470, y0 + y2 + j * height);
+                    e.Graphics.DrawString("利益合計", fntM, Brushes.Black, x0 + ss - 100, y0 + y2 + j * height);
                     if (totalFS >= 0)
                     {
                         num = String.Format("¥{0:#,##0}", totalFS);
@@ -836,7 +833,7 @@ namespace PELVORIO
                     {
                         num = String.Format("△¥{0:#,##0}", -totalFS);
                     }
-                    rec = new RectangleF(x0 + ss + 500, y0 + y2 + j * height, 270, height);
+                    rec = new RectangleF(x0 + ss, y0 + y2 + j * height, 270, height);
                     e.Graphics.DrawString(num, fntM, Brushes.Black, rec, sf);
                   
                 }

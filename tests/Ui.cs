@@ -159,9 +159,20 @@ namespace PELVORIO.Tests
                 foreach (Control c in All(f))
                     if (c is ComboBox)
                         c.Text = path;
+                Button("Save")(f);
+            };
+        }
+
+        // 標準ダイアログの、文字がこれで始まるボタンを押す
+        public static Action<Form> Button(string text)
+        {
+            return f => {
                 foreach (Control c in All(f))
-                    if (c is Button && ((Button)c).DialogResult != DialogResult.Cancel && c.Text.StartsWith("Save"))
+                    if (c is Button && c.Text.StartsWith(text))
+                    {
                         ((Button)c).PerformClick();
+                        return;
+                    }
             };
         }
 
