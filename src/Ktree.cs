@@ -998,6 +998,15 @@ namespace PELVORIO
 			}
 		}
 
+		// 選択確定した最下位の科目（mstK3）の行
+		internal DataRow leaf()
+		{
+			DataView dVk = new DataView(frmM.mstK, "asFlg=" + Nd.ToString(), "sNum DESC,ID ASC", DataViewRowState.CurrentRows);
+			DataView dVk2 = new DataView(frmM.mstK2, "pID=" + dVk[lv1]["ID"].ToString(), "sNum DESC,ID ASC", DataViewRowState.CurrentRows);
+			DataView dVk3 = new DataView(frmM.mstK3, "pID=" + dVk2[lv2]["ID"].ToString(), "sNum DESC,ID ASC", DataViewRowState.CurrentRows);
+			return dVk3[lv3].Row;
+		}
+
 		private void treeView1_NodeMouseDoubleClick_1(object sender, TreeNodeMouseClickEventArgs e)
 		{
 			Point p2 = new Point(button1.Left, button1.Top);

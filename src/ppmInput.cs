@@ -50,11 +50,9 @@ namespace PELVORIO
 			frmt.stLv = 3;
 			if (frmt.ShowDialog() == DialogResult.OK)
 			{
-				DataView dVk = new DataView(frmM.mstK, "asFlg=" + frmt.Nd.ToString(), "sNum DESC,ID ASC", DataViewRowState.CurrentRows);
-				DataView dVk2 = new DataView(frmM.mstK2, "pID=" + dVk[frmt.lv1]["ID"].ToString(), "sNum DESC,ID ASC", DataViewRowState.CurrentRows);
-				DataView dVk3 = new DataView(frmM.mstK3, "pID=" + dVk2[frmt.lv2]["ID"].ToString(), "sNum DESC,ID ASC", DataViewRowState.CurrentRows);
-				labelHKamoku.Text = dVk3[frmt.lv3]["mname"].ToString();
-				selKid = Convert.ToInt64(dVk3[frmt.lv3]["ID"]);
+				DataRow dr = frmt.leaf();
+				labelHKamoku.Text = dr["mname"].ToString();
+				selKid = Convert.ToInt64(dr["ID"]);
 			}
 		}
 
