@@ -529,6 +529,7 @@ namespace PELVORIO {
         private void 印刷ToolStripMenuItem_Click(object sender, EventArgs e) {
             DialogResult result = printDialog1.ShowDialog();
             if (result == DialogResult.OK) {
+                printDocument1.PrintController = new StandardPrintController();
                 printDocument1.Print();
             }
         }

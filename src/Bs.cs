@@ -706,6 +706,7 @@ namespace PELVORIO
         {
             if (printDialog1.ShowDialog() == DialogResult.OK)
             {
+                printDocument1.PrintController = new StandardPrintController();
                 printDocument1.Print();
             }
         }

@@ -1066,6 +1066,7 @@ namespace PELVORIO
 		{
 			if (printDialog1.ShowDialog() == DialogResult.OK)
 			{
+				printDocument1.PrintController = new System.Drawing.Printing.StandardPrintController();
 				printDocument1.Print();
 			}
 		}

@@ -838,7 +838,6 @@ namespace PELVORIO
 				s=s+dig;
 			 }
 
-			e.Graphics.Dispose();
            
 		}
 
@@ -851,6 +850,7 @@ namespace PELVORIO
 		private void 印刷ToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			if (printDialog1.ShowDialog() == DialogResult.OK){
+				printDocument1.PrintController = new StandardPrintController();
 				printDocument1.Print();
 			}
 		}

@@ -888,6 +888,7 @@ namespace PELVORIO
             printDocument1.DefaultPageSettings.Landscape = true;
             if (printDialog1.ShowDialog() == DialogResult.OK)
             {
+                printDocument1.PrintController = new System.Drawing.Printing.StandardPrintController();
                 printDocument1.Print();
             }
         }
@@ -1146,7 +1147,6 @@ namespace PELVORIO
                         px0 = px;
                     }
                 }
-                e.Graphics.Dispose();
             }
             else
             {
@@ -1344,7 +1344,6 @@ namespace PELVORIO
                     e.Graphics.DrawRectangle(p, px - 10, py, 20, (int)((d4 - d5) * p1h / d3 / d1));
                 }
 
-                e.Graphics.Dispose();
             }
         }
     }

@@ -1089,6 +1089,7 @@ namespace PELVORIO
             this.printDocument1.DefaultPageSettings.Landscape = true;
             if (this.printDialog1.ShowDialog() == DialogResult.OK)
             {
+                this.printDocument1.PrintController = new StandardPrintController();
                 this.printDocument1.Print();
             }
         }
@@ -1332,7 +1333,6 @@ namespace PELVORIO
                             prevHeight = (int)(((total * plotHeight) / steps) / unit);
                         }
                     }
-                    e.Graphics.Dispose();
                     return;
                 }
                 // Net chart on paper, using graph30net's scale: the true minimum and maximum are
@@ -1509,7 +1509,6 @@ namespace PELVORIO
                     e.Graphics.FillRectangle(brush2, x - 10, y, 20, (int)((((value - baseValue) * netPlotHeight) / netSteps) / netUnit));
                     e.Graphics.DrawRectangle(pen4, x - 10, y, 20, (int)((((value - baseValue) * netPlotHeight) / netSteps) / netUnit));
                 }
-                e.Graphics.Dispose();
             }
             else if (this.sType == 1)
             {
@@ -1690,7 +1689,6 @@ namespace PELVORIO
                         prevX = x;
                     }
                 }
-                e.Graphics.Dispose();
             }
             else
             {
@@ -1864,7 +1862,6 @@ namespace PELVORIO
                         prevHeight = (int)(((total * plotHeight) / steps) / unit);
                     }
                 }
-                e.Graphics.Dispose();
             }
         }
 

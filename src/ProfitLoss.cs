@@ -692,6 +692,7 @@ namespace PELVORIO
         {
             if (printDialog1.ShowDialog() == DialogResult.OK)
             {
+                printDocument1.PrintController = new StandardPrintController();
                 printDocument1.Print();
             }
         }

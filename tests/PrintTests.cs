@@ -20,7 +20,6 @@ namespace PELVORIO.Tests
             PreviewPrintController c = new PreviewPrintController();
             d.PrintController = c;
             d.Print();
-            d.PrintController = new StandardPrintController();
             return c.GetPreviewPageInfo();
         }
 
@@ -63,19 +62,35 @@ namespace PELVORIO.Tests
             Ui.Answer(() => Ui.Click(m, item + "ToolStripMenuItem_Click"), f => { act(f); f.Close(); });
         }
 
+        // 印刷プレビューの後の印刷：既定のプリンタ（cups-pdf）が ~/PDF に 1 つ書く
+        static void PrintsToPdf(Form f)
+        {
+            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+            int before = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf").Length : 0;
+            Ui.Answer(() => Ui.Click(f, "印刷ToolStripMenuItem_Click"), Ui.Button("OK"));
+            for (int i = 0; i < 100 && (!Directory.Exists(dir) || Directory.GetFiles(dir, "*.pdf").Length == before); i++)
+                System.Threading.Thread.Sleep(200);
+            Assert.Equal(before + 1, Directory.GetFiles(dir, "*.pdf").Length);
+        }
+
         [Fact]
         public void BalanceSheetPrintsToPdf()
         {
             Main m = Ui.SmallBook();
-            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
-            int before = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf").Length : 0;
             Report(m, "資産負債残高", f => {
                 OnePortraitPage(f);
-                Ui.Answer(() => Ui.Click(f, "印刷ToolStripMenuItem_Click"), Ui.Button("OK"));
+                PrintsToPdf(f);
             });
-            for (int i = 0; i < 100 && (!Directory.Exists(dir) || Directory.GetFiles(dir, "*.pdf").Length == before); i++)
-                System.Threading.Thread.Sleep(200);
-            Assert.Equal(before + 1, Directory.GetFiles(dir, "*.pdf").Length);
+        }
+
+        [Fact]
+        public void CircleGraphPrintsToPdf()
+        {
+            Main m = Ui.SmallBook();
+            Report(m, "円グラフ", f => {
+                Assert.Single(Pages(f));
+                PrintsToPdf(f);
+            });
         }
 
         [Fact]
