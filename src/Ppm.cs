@@ -599,6 +599,7 @@ namespace PELVORIO
             F.labelPP.Text = rw["ppmMem"].ToString();
             F.selKid = Convert.ToInt64(rw["ID"]);
             F.ShowDialog();
+            dsplist();
 
         }
 

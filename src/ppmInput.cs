@@ -39,6 +39,7 @@ namespace PELVORIO
 
 		private void checkBox1_CheckedChanged(object sender, EventArgs e)
 		{
+			if (!Visible) return;	// 呼び出し側の設定はそのまま
 			buttonSK.Enabled = textBox1.Enabled = numericUpDown2.Enabled = checkBox1.Checked;
 		}
 

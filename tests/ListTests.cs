@@ -127,7 +127,7 @@ namespace PELVORIO.Tests
 
                 Select(f, 0);
                 Ui.Answer(() => Ui.Click(f, "新規作成ToolStripMenuItem_Click"),
-                    Setting("切手", 3, p => { }), Ui.Press(DialogResult.Yes), i => i.Close());
+                    Setting("切手", 3, p => Assert.False(((ppmInput)p).buttonSK.Enabled)), Ui.Press(DialogResult.Yes), i => i.Close());
                 DataRow used = m.tblTr.Select("kID = 10")[0];
                 Assert.Equal(new object[] { 15L, 252L, 3L }, new[] { used["sID"], used["kinCr"], used["ppmNum"] });
                 row = F<ListView>(f, "listView1").Items[0];
@@ -137,11 +137,13 @@ namespace PELVORIO.Tests
                 Ui.Answer(() => Ui.Click(f, "入出庫表ToolStripMenuItem_Click"), l => {
                     Assert.Equal(3, F<ListView>(l, "listView1").Items.Count);
                     Select(l, 0);
-                    Ui.Answer(() => Ui.Click(l, "編集ToolStripMenuItem_Click"), Setting("84円切手", 2, p => { }), Ui.Press(DialogResult.Yes));
+                    Ui.Answer(() => Ui.Click(l, "編集ToolStripMenuItem_Click"), Setting("84円切手", 12, p => { }), Ui.Press(DialogResult.Yes));
                     l.Close();
                 });
                 Assert.Equal("84円切手", m.mstK3.Rows.Find(15L)["ppmMem"]);
-                Assert.Equal(2L, m.tblTr.Select("pID = -10 AND sID = 15")[0]["ppmNum"]);
+                Assert.Equal(12L, m.tblTr.Select("pID = -10 AND sID = 15")[0]["ppmNum"]);
+                row = F<ListView>(f, "listView1").Items[0];
+                Assert.Equal("588 19 30", row.SubItems[3].Text + " " + row.SubItems[4].Text + " " + row.SubItems[5].Text);
                 f.Close();
             });
         }
