@@ -19,10 +19,7 @@ namespace PELVORIO.Tests
 
         static void Select(Form f, params int[] idx)
         {
-            ListView lv = F<ListView>(f, "listView2");
-            lv.SelectedIndices.Clear();
-            foreach (int i in idx)
-                lv.SelectedIndices.Add(i);
+            Ui.Select(F<ListView>(f, "listView2"), idx);
         }
 
         // 主画面から科目別元帳を開き、科目を選んでから act を行う

@@ -22,9 +22,7 @@ namespace PELVORIO.Tests
 
         static void Select(Form f, int i)
         {
-            ListView lv = F<ListView>(f, "listView1");
-            lv.SelectedIndices.Clear();
-            lv.SelectedIndices.Add(i);
+            Ui.Select(F<ListView>(f, "listView1"), i);
         }
 
         static Main ListBook(out string dir)

@@ -57,11 +57,6 @@ namespace PELVORIO.Tests
             Assert.True(new Rectangle(50, 50, p[0].Image.Width - 100, p[0].Image.Height - 100).Contains(ink), ink.ToString());
         }
 
-        static void Report(Main m, string item, Action<Form> act)
-        {
-            Ui.Answer(() => Ui.Click(m, item + "ToolStripMenuItem_Click"), f => { act(f); f.Close(); });
-        }
-
         // 印刷プレビューの後の印刷：既定のプリンタ（cups-pdf）が ~/PDF に 1 つ書く
         static void PrintsToPdf(Form f)
         {
@@ -77,7 +72,7 @@ namespace PELVORIO.Tests
         public void BalanceSheetPrintsToPdf()
         {
             Main m = Ui.SmallBook();
-            Report(m, "資産負債残高", f => {
+            Ui.Report(m, "資産負債残高", f => {
                 OnePortraitPage(f);
                 PrintsToPdf(f);
             });
@@ -87,7 +82,7 @@ namespace PELVORIO.Tests
         public void CircleGraphPrintsToPdf()
         {
             Main m = Ui.SmallBook();
-            Report(m, "円グラフ", f => {
+            Ui.Report(m, "円グラフ", f => {
                 Assert.Single(Pages(f));
                 PrintsToPdf(f);
             });
@@ -97,7 +92,7 @@ namespace PELVORIO.Tests
         public void ProfitLossPageStaysInside()
         {
             Main m = Ui.SmallBook();
-            Report(m, "損益計算", f => {
+            Ui.Report(m, "損益計算", f => {
                 F<DateTimePicker>(f, "dateTimePicker2").Value = new DateTime(2026, 6, 1);
                 F<DateTimePicker>(f, "dateTimePicker3").Value = new DateTime(2026, 6, 30);
                 Ui.Click(f, "button1_Click");
@@ -109,15 +104,15 @@ namespace PELVORIO.Tests
         public void CashFlowAndComparisonPages()
         {
             Main m = Ui.SmallBook();
-            Report(m, "キャッシュフロー", f => OnePortraitPage(f));
-            Report(m, "比較分析", f => OnePortraitPage(f));
+            Ui.Report(m, "キャッシュフロー", f => OnePortraitPage(f));
+            Ui.Report(m, "比較分析", f => OnePortraitPage(f));
         }
 
         [Fact]
         public void GraphPages()
         {
             Main m = Ui.SmallBook();
-            Report(m, "円グラフ", f => {
+            Ui.Report(m, "円グラフ", f => {
                 F<NumericUpDown>(f, "numericUpDown1").Value = 2026;
                 F<ComboBox>(f, "comboBoxMth").SelectedIndex = 6;
                 Ui.Click(f, "button1_Click");

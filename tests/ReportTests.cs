@@ -31,17 +31,12 @@ namespace PELVORIO.Tests
             return gokei;
         }
 
-        static void Report(Main m, string item, Action<Form> act)
-        {
-            Ui.Answer(() => Ui.Click(m, item + "ToolStripMenuItem_Click"), f => { act(f); f.Close(); });
-        }
-
         [Fact]
         public void BalanceSheet()
         {
             Main m = Ui.SmallBook();
             Ui.Voucher(m, new DateTime(2026, 6, 1), -10, 16, (6, 0, 50000, "借入"));
-            Report(m, "資産負債残高", f => {
+            Ui.Report(m, "資産負債残高", f => {
                 F<DateTimePicker>(f, "dateTimePicker1").Value = new DateTime(2026, 6, 30);
                 F<ComboBox>(f, "comboBoxLevel").SelectedIndex = 0;
                 Ui.Click(f, "button1_Click");
@@ -58,7 +53,7 @@ namespace PELVORIO.Tests
         public void ProfitAndLoss()
         {
             Main m = Ui.SmallBook();
-            Report(m, "損益計算", f => {
+            Ui.Report(m, "損益計算", f => {
                 F<DateTimePicker>(f, "dateTimePicker2").Value = new DateTime(2026, 6, 1);
                 F<DateTimePicker>(f, "dateTimePicker3").Value = new DateTime(2026, 6, 30);
                 F<ComboBox>(f, "comboBoxLevel").SelectedIndex = 0;
@@ -78,7 +73,7 @@ namespace PELVORIO.Tests
         {
             Main m = Ui.SmallBook();
             Ui.Voucher(m, new DateTime(2026, 6, 1), -10, 5, (16, 50000, 0, "借入"));
-            Report(m, "キャッシュフロー", f => {
+            Ui.Report(m, "キャッシュフロー", f => {
                 F<NumericUpDown>(f, "numericUpDown1").Value = 2026;
                 F<ComboBox>(f, "comboBoxMth").SelectedIndex = 6;
                 Ui.Click(f, "button1_Click");
@@ -98,7 +93,7 @@ namespace PELVORIO.Tests
         public void PieChartOfExpensesAndIncome()
         {
             Main m = Ui.SmallBook();
-            Report(m, "円グラフ", f => {
+            Ui.Report(m, "円グラフ", f => {
                 F<NumericUpDown>(f, "numericUpDown1").Value = 2026;
                 F<ComboBox>(f, "comboBoxMth").SelectedIndex = 6;
                 Ui.Click(f, "button1_Click");
@@ -116,7 +111,7 @@ namespace PELVORIO.Tests
         {
             Main m = Ui.SmallBook();
             Ui.Voucher(m, new DateTime(2026, 1, 10), -10, 5, (3, 0, 700, "一月"));
-            Report(m, "比較分析", f => {
+            Ui.Report(m, "比較分析", f => {
                 F<NumericUpDown>(f, "numericUpDown1").Value = 2026;
                 ComboBox mth = F<ComboBox>(f, "comboBoxMth");
                 mth.SelectedIndex = 5;

@@ -197,6 +197,19 @@ namespace PELVORIO.Tests
             return x.Tables["trans"];
         }
 
+        // 主画面のメニューから帳票を開き、act の後で閉じる
+        public static void Report(Main m, string item, Action<Form> act)
+        {
+            Answer(() => Click(m, item + "ToolStripMenuItem_Click"), f => { act(f); f.Close(); });
+        }
+
+        public static void Select(ListView lv, params int[] idx)
+        {
+            lv.SelectedIndices.Clear();
+            foreach (int i in idx)
+                lv.SelectedIndices.Add(i);
+        }
+
         public static Action<Form> Press(DialogResult r)
         {
             return f => f.DialogResult = r;

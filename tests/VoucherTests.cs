@@ -31,13 +31,6 @@ namespace PELVORIO.Tests
             return d;
         }
 
-        static void Select(ListView lv, params int[] idx)
-        {
-            lv.SelectedIndices.Clear();
-            foreach (int i in idx)
-                lv.SelectedIndices.Add(i);
-        }
-
         [Fact]
         public void EnterNewVoucherFromMainWindow()
         {
@@ -88,12 +81,12 @@ namespace PELVORIO.Tests
             Ui.Answer(() => Ui.Click(i, "buttonOK_Click"),
                 f => {
                     ListView lv = F<ListView>(f, "listView1");
-                    Select(lv, 0);
+                    Ui.Select(lv, 0);
                     Ui.Click(f, "編集ToolStripMenuItem_Click");
                     F<TextBox>(f, "textBoxCr").Text = "1200";
                     Ui.Click(f, "textBoxCr_Leave");
                     Ui.Click(f, "buttonOK_Click");
-                    Select(lv, 1);
+                    Ui.Select(lv, 1);
                     Ui.Click(f, "削除ToolStripMenuItem_Click");
                     f.Close();
                 },
@@ -126,11 +119,11 @@ namespace PELVORIO.Tests
             key.Text = "牛乳 特売";
             Assert.Single(h.Items);
 
-            Select(h, 0);
+            Ui.Select(h, 0);
             Ui.Click(d, "listView2_Click");
             Ui.Click(d, "buttonOK_Click");
             Ui.Click(d, "buttonPlu_Click");
-            Select(h, 0, 1);
+            Ui.Select(h, 0, 1);
             Ui.Click(d, "複数選択ToolStripMenuItem_Click");
             DataRow[] tr = m.tblTr.Select("pID = 3", "ID ASC");
             Assert.Equal(3, tr.Length);
@@ -150,7 +143,7 @@ namespace PELVORIO.Tests
             string pic = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
             new Bitmap(4, 4).Save(pic);
             InputDt d = OpenDt(m, -10, 6, id);
-            Select(F<ListView>(d, "listView1"), 0);
+            Ui.Select(F<ListView>(d, "listView1"), 0);
             Ui.Answer(() => Ui.Click(d, "資産日記リストに登録ToolStripMenuItem_Click"),
                 f => {
                     ((InputAL)f).numericUpDownNen.Value = 4;
@@ -183,7 +176,7 @@ namespace PELVORIO.Tests
             pp["ppmID"] = 13L;
             long id = Ui.Voucher(m, DateTime.Today, -10, 5, (15, 0, 840, "切手"));
             InputDt d = OpenDt(m, -10, 5, id);
-            Select(F<ListView>(d, "listView1"), 0);
+            Ui.Select(F<ListView>(d, "listView1"), 0);
             Ui.Answer(() => Ui.Click(d, "入庫数入力前払個別管理用ToolStripMenuItem_Click"),
                 f => { ((ppmInput)f).numericUpDown2.Value = 10; Ui.Click(f, "buttonOK_Click"); },
                 Ui.Press(DialogResult.Yes), Ui.Press(DialogResult.OK));
