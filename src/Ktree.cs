@@ -421,7 +421,7 @@ namespace PELVORIO
 						dr.EndEdit();
 						nd.Text = frm0.textBox1.Text;
 
-						if (dv2.Count < 2) {
+						if (dv2.Count < 2 && nd.FirstNode == null) {
 							DataRowView dr3 = dv2[0];
 							dr3.BeginEdit();
 							dr3["mname"] = dr["mname"];
@@ -447,7 +447,7 @@ namespace PELVORIO
 						dr.EndEdit();
 						nd.Text = frm0.textBox1.Text;
 
-						if (dv.Count < 2) {
+						if (dv.Count < 2 && nd.FirstNode == null) {
 							DataRowView dr2 = dv[0];
 							dr2.BeginEdit();
 							dr2["mname"] = dr["mname"];
