@@ -222,13 +222,14 @@ namespace PELVORIO
                 frm.selKid = Convert.ToInt64(rw["ppmID"]);
                 DataRow rw3 = frmM.mstK3.Rows.Find(rw["ppmID"]);
                 frm.labelHKamoku.Text = rw3["mname"].ToString();
-                frm.numericUpDown2.Value = Convert.ToDecimal(rw2["ppmNum"]);
             }
             catch
             {
                 frm.selKid = -10;
                 frm.labelHKamoku.Text = "";
             }
+            if (!rw2.Row.IsNull("ppmNum"))
+                frm.numericUpDown2.Value = Convert.ToDecimal(rw2["ppmNum"]);
 
             frm.Ft = Ft;
             frm.frmM = frmM;
@@ -302,7 +303,7 @@ namespace PELVORIO
             {
                 ppSet ps = CalcZan(Convert.ToInt64(rw["ID"]));
                 Int64 k = Convert.ToInt64(frm.numericUpDown2.Value);
-                if (k > ps.Kosu)
+                if (k > ps.Kosu || ps.Kosu == 0)
                 {
                     MessageBox.Show("残数を超えています");
                     return;
@@ -461,13 +462,20 @@ namespace PELVORIO
             }
             #endregion
 
-            DataView dv = new DataView(frmM.tblPtr, "aID=" + selKid.ToString(), "ID ASC", DataViewRowState.CurrentRows);
+            DataView dv = new DataView(frmM.tblTr, "(kID=" + selKid.ToString() + " OR sID=" + selKid.ToString() + ") AND pID>=0", "ID ASC", DataViewRowState.CurrentRows);
             if (dv.Count > 0)
             {
                 MessageBox.Show("使用しているデータがあるので削除できません");
                 return;
             }
+            if (frmM.mstK3.Select("pID=" + dView[selIdx]["pID"].ToString()).Length < 2)
+            {
+                MessageBox.Show("この科目は削除できません");
+                return;
+            }
             #region 削除
+            foreach (DataRow r0 in frmM.tblTr.Select("pID<0 AND sID=" + selKid.ToString()))
+                r0.Delete();
             DataRowView rw = dView[selIdx];
             rw.BeginEdit();
             rw.Delete();

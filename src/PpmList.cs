@@ -363,11 +363,12 @@ namespace PELVORIO {
 				frmP.selKid				= Convert.ToInt64(dRow["ppmID"]);
 				DataRow drw				= frmM.mstK3.Rows.Find((dRow["ppmID"]));
 				frmP.labelHKamoku.Text	= drw["mname"].ToString();
-                frmP.numericUpDown2.Value = Convert.ToDecimal(dRow2["ppmNum"]);
             }catch {
 				frmP.selKid = -10;
 				frmP.labelHKamoku.Text	= "";
 			}
+			if (!dRow2.Row.IsNull("ppmNum"))
+				frmP.numericUpDown2.Value = Convert.ToDecimal(dRow2["ppmNum"]);
 			frmP.Ft						= Ft;
 			frmP.frmM					= frmM;
             if (frmP.ShowDialog() == DialogResult.OK) {

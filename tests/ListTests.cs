@@ -142,6 +142,21 @@ namespace PELVORIO.Tests
                 Assert.Equal(12L, m.tblTr.Select("pID = -10 AND sID = 15")[0]["ppmNum"]);
                 row = F<ListView>(f, "listView1").Items[0];
                 Assert.Equal("588 19 30", row.SubItems[3].Text + " " + row.SubItems[4].Text + " " + row.SubItems[5].Text);
+
+                // 使用中の科目と中項目のただ一つの科目は削除できず、残数 0 では消費できない
+                m.mstK3.Rows.Add(20L, "回数券", "", 0L, 15L, 15L, 3, true, "回数券", 11L);
+                m.mstK2.Rows.Add(21L, "図書カード", "", 0L, 15L, 3);
+                m.mstK3.Rows.Add(21L, "図書カード", "", 0L, 21L, 15L, 3, false);
+                Ui.Click(f, "mstA_Load");
+                foreach (int i in new[] { 0, 2 })
+                {
+                    Select(f, i);
+                    Ui.Answer(() => Ui.Click(f, "削除ToolStripMenuItem_Click"), Ui.Press(DialogResult.Yes), Ui.Press(DialogResult.OK));
+                }
+                Assert.Equal(3, F<ListView>(f, "listView1").Items.Count);
+                Select(f, 1);
+                Ui.Answer(() => Ui.Click(f, "新規作成ToolStripMenuItem_Click"), Setting("回数券", 0, p => { }), Ui.Press(DialogResult.Yes), Ui.Press(DialogResult.OK));
+                Assert.Empty(m.tblPtr.Select("sID = 20"));
                 f.Close();
             });
         }
