@@ -825,6 +825,7 @@ namespace PELVORIO
         private void 前払金費用計上ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             ListView.SelectedIndexCollection col = listView2.SelectedIndices;
+            if (col.Count == 0) return;
             int selIndex = col[0];
             DataRowView dv1 = dVhist[selIndex];
             long kg = -10;
@@ -839,6 +840,7 @@ namespace PELVORIO
                     kg = Convert.ToInt64(dv1["sID"]);
                 }
             }
+            if (kg < 0) return;
             long total = Math.Abs(Convert.ToInt64(dv1["kinCr"]) - Convert.ToInt64(dv1["kinDb"]));
             long amount = total;
             MaeInfo frm = new MaeInfo();

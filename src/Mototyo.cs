@@ -1338,7 +1338,7 @@ namespace PELVORIO
 			CalcZan();
 			if( plFlg ){
 				TimeSpan ts = dateTimePicker2.Value.Date.Subtract( dateTimePicker1.Value.Date );
-				int h = ts.Days + 1;
+				int h = Math.Max( ts.Days + 1, 1 );
 				if( ttlkin >= 0 ){
 					toolStripStatusLabel1.Text = string.Format( "1日当たり： \\{0:#,##0}",ttlkin/h );
 				}

@@ -67,6 +67,10 @@ namespace PELVORIO.Tests
             m.tblKacc.Rows.Add(0, 2L, 0, 100, 2, false, "現預金");
             Ledger(m, "食費", new DateTime(2026, 5, 1), new DateTime(2026, 6, 30), f => {
                 Assert.Equal("食費", F<Label>(f, "labelSK").Text);
+                Period(f, new DateTime(2026, 6, 2), new DateTime(2026, 6, 1));     // 期間が空でも1日当たりを出す
+                Ui.Click(f, "textBoxKey_TextChanged");
+                Assert.Equal("1日当たり： \\0", F<ToolStripStatusLabel>(f, "toolStripStatusLabel1").Text);
+                Period(f, new DateTime(2026, 5, 1), new DateTime(2026, 6, 30));
                 Ui.Click(f, "a1ToolStripMenuItem_Click");
                 Assert.Equal("現預金", F<Label>(f, "labelSK").Text);
                 Assert.Equal(4, F<ListView>(f, "listView2").Items.Count);
@@ -190,7 +194,11 @@ namespace PELVORIO.Tests
                 Assert.Equal(3, F<ListView>(f, "listView2").Items.Count);
                 Assert.Equal("ネット  \\3,500", F<Label>(f, "labelGokei").Text);
                 ColourAndXml(f, "amotoCol", m);
+                Select(f);
+                Ui.Click(f, "前払金費用計上ToolStripMenuItem_Click");     // 行なし、前払費用でない行は何もしない
                 Select(f, 1);
+                Ui.Click(f, "前払金費用計上ToolStripMenuItem_Click");
+                Assert.Equal(3, m.tblPtr.Rows.Count);
                 Ui.Answer(() => Ui.Click(f, "まるごとコピーToolStripMenuItem_Click"), i => i.Close());
                 f.Close();
             });
