@@ -139,6 +139,8 @@ namespace PELVORIO
                 e.Graphics.FillRectangle(SystemBrushes.Highlight, bgrec);
                 e.Graphics.DrawString(e.SubItem.Text, this.listView2.Font, Brushes.White, textr, sf);	//文字表示
             }
+            sf.Dispose();
+            bgbrush.Dispose();
         }
 
         /// <summary>

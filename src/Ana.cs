@@ -207,6 +207,7 @@ namespace PELVORIO {
                 e.Graphics.FillRectangle(SystemBrushes.Highlight, rectBack);
                 e.Graphics.DrawString(e.SubItem.Text, listView2.Font, Brushes.White, rect, stringFormat);
             }
+            stringFormat.Dispose();
         }
 
         /// <summary>
@@ -454,6 +455,7 @@ namespace PELVORIO {
                 e.Graphics.FillRectangle(SystemBrushes.Highlight, rectBack);
                 e.Graphics.DrawString(e.SubItem.Text, listView2.Font, Brushes.White, rect, stringFormat);
             }
+            stringFormat.Dispose();
         }
 
         /// <summary>

@@ -133,6 +133,7 @@ namespace PELVORIO
                 e.Graphics.FillRectangle(SystemBrushes.Highlight, rect2);
                 e.Graphics.DrawString(e.SubItem.Text, listView1.Font, Brushes.White, rect, StrFormat);
             }
+            StrFormat.Dispose();
         }
 
         private void listView1_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
@@ -593,6 +594,7 @@ namespace PELVORIO
                 e.Graphics.FillRectangle(SystemBrushes.Highlight, rect2);
                 e.Graphics.DrawString(e.SubItem.Text, listView1.Font, Brushes.White, rect, StrFormat);
             }
+            StrFormat.Dispose();
         }
 
         //再集計ボタンを押したときの処理

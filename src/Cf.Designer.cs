@@ -558,6 +558,7 @@ namespace PELVORIO
 				e.Graphics.FillRectangle(SystemBrushes.Highlight, rBack);
 				e.Graphics.DrawString(e.SubItem.Text, listView1.Font, Brushes.White, r, sf);
 			}
+			sf.Dispose();
 		}
 
 		private void listView1_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
@@ -947,6 +948,7 @@ namespace PELVORIO
 				e.Graphics.FillRectangle(SystemBrushes.Highlight, rBack);
 				e.Graphics.DrawString(e.SubItem.Text, listView1.Font, Brushes.White, r, sf);
 			}
+			sf.Dispose();
 		}
 
 		private void button1_Click(object sender, System.EventArgs e)

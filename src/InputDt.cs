@@ -167,6 +167,8 @@ namespace PELVORIO
                 e.Graphics.FillRectangle(SystemBrushes.Highlight, r2);
                 e.Graphics.DrawString(e.SubItem.Text, listView1.Font, Brushes.White, r, stf);
             }
+            stf.Dispose();
+            sb.Dispose();
         }
 
         private void listView2_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
@@ -200,6 +202,8 @@ namespace PELVORIO
                 e.Graphics.FillRectangle(SystemBrushes.Highlight, r2);
                 e.Graphics.DrawString(e.SubItem.Text, listView1.Font, Brushes.White, r, stf);
             }
+            stf.Dispose();
+            sb.Dispose();
         }
 
         private void buttonNew_Click(object sender, EventArgs e)

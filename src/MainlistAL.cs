@@ -395,6 +395,7 @@ namespace PELVORIO {
                     e.Graphics.DrawString(e.SubItem.Text, this.listView1.Font, Brushes.White, rct, sf);
                 }
             }
+            sf.Dispose();
         }
 
         private void 使い方ToolStripMenuItem_Click(object sender, System.EventArgs e) {

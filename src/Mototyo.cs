@@ -1081,12 +1081,16 @@ namespace PELVORIO
 				e.Graphics.DrawString(e.SubItem.Text,
 						listView2.Font,
 						Brushes.Black, rectS, sf);
+				sf.Dispose();
+				br.Dispose();
 				return;
 			}
 			e.Graphics.FillRectangle(SystemBrushes.Highlight, rect);
 			e.Graphics.DrawString(e.SubItem.Text,
 						listView2.Font,
 						Brushes.White, rectS,sf);
+			sf.Dispose();
+			br.Dispose();
 
 
 

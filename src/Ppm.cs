@@ -77,6 +77,7 @@ namespace PELVORIO
                 e.Graphics.FillRectangle(SystemBrushes.Highlight, r2);
                 e.Graphics.DrawString(e.SubItem.Text, listView1.Font, Brushes.White, r, sf);
             }
+            sf.Dispose();
         }
         #endregion
         #region load

@@ -201,6 +201,7 @@ namespace PELVORIO {
 				e.Graphics.FillRectangle(SystemBrushes.Highlight, rct2);
 				e.Graphics.DrawString(e.SubItem.Text, listView1.Font, Brushes.White, rct1, sf);
 			}
+			sf.Dispose();
 		}
 		//-------------------------------
 		// フォームロード時の初期設定
