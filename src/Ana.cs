@@ -652,7 +652,7 @@ namespace PELVORIO {
                 }
                 pos++;
                 y += 1;
-                if (y >= nMax - 1) {
+                if (y >= nMax - 1 && pos < dVloss.Count) {
                     e.HasMorePages = true;
                     return;
                 }

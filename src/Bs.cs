@@ -625,6 +625,7 @@ namespace PELVORIO
             MK.labelSK.Text = dVloss[sel[0]]["kamoku"].ToString();
             MK.plFlg = false;
             MK.ShowDialog();
+            MK.Dispose();
 
             dspList();
         }
@@ -651,6 +652,7 @@ namespace PELVORIO
             MK.labelSK.Text = dVprof[sel[0]]["kamoku"].ToString();
             MK.plFlg = false;
             MK.ShowDialog();
+            MK.Dispose();
 
             dspList();
         }

@@ -604,6 +604,7 @@ namespace PELVORIO
 
 			//円グラフ描画
 			Bitmap bmp = new Bitmap(pictureBox1.Width, pictureBox1.Height);
+			if (pictureBox1.Image != null) pictureBox1.Image.Dispose();
 			pictureBox1.Image = bmp;
 			// Graphicsオブジェクトを取得する
 			Graphics g = Graphics.FromImage(pictureBox1.Image);
@@ -635,6 +636,8 @@ namespace PELVORIO
 					g.DrawPie(mP,WatchPos.X,WatchPos.Y,wh,wh,-90+s,360-s);
 				}
 				s=s+dig;
+				mySb.Dispose();
+				mP.Dispose();
 			 }
 			g.Dispose();
 			button1.Focus();
@@ -652,6 +655,7 @@ namespace PELVORIO
 			kfrm.allselflg = true;
 			kfrm.stLv = selLevel;
 			kfrm.stID = this.selKid ;
+			using (kfrm)
 			if (kfrm.ShowDialog() == DialogResult.OK ){
 				if (kfrm.Nd <= 1 ){
 					this .asFlg = kfrm.Nd ;
@@ -732,6 +736,7 @@ namespace PELVORIO
                 mfrm.dtTo = this.dt;
                 mfrm .labelSK .Text=kmk;//部門種別
 				mfrm.ShowDialog ();
+				mfrm.Dispose();
 			}
 			dspG();
 		}
@@ -795,6 +800,7 @@ namespace PELVORIO
                     int W = 150;
                    rf = new RectangleF(x + X, y + Y + (i * hH), W, hH);
                     e.Graphics.DrawString(strL, fH, Brushes.Black, rf, sL);
+                    sL.Dispose();
                 }
                 {//文字列 割合
                     StringFormat sR = new StringFormat();
@@ -806,6 +812,7 @@ namespace PELVORIO
                     int W = 100;
                    rf = new RectangleF(x + X + 150 + 10, y + Y + (i * hH), W, hH);
                     e.Graphics.DrawString(strR, fH, Brushes.Black, rf, sR);
+                    sR.Dispose();
                 }
                 {//文字列 金額
                     StringFormat sR = new StringFormat();
@@ -817,6 +824,7 @@ namespace PELVORIO
                     int W = 100;
                    rf = new RectangleF(x + X + 160 + 100 + 10, y + Y + (i * hH), W, hH);
                     e.Graphics.DrawString(strR, fH, Brushes.Black, rf, sR);
+                    sR.Dispose();
                 }
 
                 
@@ -836,9 +844,13 @@ namespace PELVORIO
 					e.Graphics.DrawPie(mP,WatchPos.X,WatchPos.Y,wh,wh,-90+s,360-s);
 				}
 				s=s+dig;
+				mySB.Dispose();
+				mP.Dispose();
 			 }
 
-           
+			fH.Dispose();
+			f.Dispose();
+			sF.Dispose();
 		}
 
 		private void 印刷プレビューToolStripMenuItem_Click(object sender, System.EventArgs e)

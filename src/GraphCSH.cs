@@ -162,6 +162,7 @@ namespace PELVORIO
                 g.Dispose();
 
                 imageList.Images.Add(img);
+                b.Dispose();
             }
 
             // Graph_Load runs before Shown, so the draw methods always see these sizes set.
@@ -176,6 +177,7 @@ namespace PELVORIO
         /// </summary>
         private void graph30net()
         {
+            if (pictureBox1.Image != null) pictureBox1.Image.Dispose();
             pictureBox1.Image = null;
 
             // The net chart has no per-row colours, so the legend list is emptied.
@@ -424,6 +426,8 @@ namespace PELVORIO
                 // zero-height bar that shows only its outline.
                 g.FillRectangle(sb, px - 10, py, 20, (int)((d4 - d5) * p1h / d3 / d1));
                 g.DrawRectangle(p, px - 10, py, 20, (int)((d4 - d5) * p1h / d3 / d1));
+                sb.Dispose();
+                p.Dispose();
             }
 
             g.Dispose();
@@ -437,6 +441,7 @@ namespace PELVORIO
         /// </summary>
         private void graph30Bar()
         {
+            if (pictureBox1.Image != null) pictureBox1.Image.Dispose();
             pictureBox1.Image = null;
 
             listView1.Items.Clear();
@@ -638,6 +643,8 @@ namespace PELVORIO
                     g.DrawRectangle(p, psubX2 - 10, py, 20, (int)(d4 * p1h / d3 / d1) - d5);
 
                     d5 = (int)(d4 * p1h / d3 / d1);
+                    sb.Dispose();
+                    p.Dispose();
                 }
             }
             g.Dispose();
@@ -650,6 +657,7 @@ namespace PELVORIO
         /// </summary>
         private void graphLine()
         {
+            if (pictureBox1.Image != null) pictureBox1.Image.Dispose();
             pictureBox1.Image = null;
 
             listView1.Items.Clear();
@@ -857,6 +865,8 @@ namespace PELVORIO
 
                     d5 = py;
                     px0 = px;
+                    sb.Dispose();
+                    p.Dispose();
                 }
             }
             g.Dispose();
@@ -1145,6 +1155,8 @@ namespace PELVORIO
 
                         d5 = py;
                         px0 = px;
+                        sb.Dispose();
+                        p.Dispose();
                     }
                 }
             }
@@ -1342,6 +1354,8 @@ namespace PELVORIO
 
                     e.Graphics.FillRectangle(sb, px - 10, py, 20, (int)((d4 - d5) * p1h / d3 / d1));
                     e.Graphics.DrawRectangle(p, px - 10, py, 20, (int)((d4 - d5) * p1h / d3 / d1));
+                    sb.Dispose();
+                    p.Dispose();
                 }
 
             }

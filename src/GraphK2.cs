@@ -193,6 +193,7 @@ namespace PELVORIO
                 graphics.FillEllipse(brush, 0, 0, width, width);
                 graphics.Dispose();
                 this.imageList.Images.Add(image);
+                brush.Dispose();
             }
             // Drawing and printing use these cached numbers for layout. Only the new bitmap in
             // each draw routine is sized from the control's current Width and Height.
@@ -214,6 +215,7 @@ namespace PELVORIO
         {
             // The old image and legend are cleared first. If a later step throws, the box is left
             // empty instead of showing the previous chart.
+            if (this.pictureBox1.Image != null) this.pictureBox1.Image.Dispose();
             this.pictureBox1.Image = null;
             this.listView1.Items.Clear();
             // maxV starts at zero, so the top of the axis is never below zero. minV starts at a
@@ -446,6 +448,8 @@ namespace PELVORIO
                 // the line it starts on.
                 g.FillRectangle(brush, x - 10, y, 20, (int)((((value - baseValue) * plotHeight) / steps) / unit));
                 g.DrawRectangle(barPen, x - 10, y, 20, (int)((((value - baseValue) * plotHeight) / steps) / unit));
+                brush.Dispose();
+                barPen.Dispose();
             }
             g.Dispose();
             this.pictureBox1.Refresh();
@@ -460,6 +464,7 @@ namespace PELVORIO
         private void graph30()
         {
             double hiyou;
+            if (this.pictureBox1.Image != null) this.pictureBox1.Image.Dispose();
             this.pictureBox1.Image = null;
             this.listView1.Items.Clear();
             // Only maxV shapes this axis. minV is set to zero below, so months whose total is
@@ -636,6 +641,8 @@ namespace PELVORIO
                     g.FillRectangle(brush, x - 10, y, 20, ((int)(((total * plotHeight) / steps) / unit)) - prevHeight);
                     g.DrawRectangle(barPen, x - 10, y, 20, ((int)(((total * plotHeight) / steps) / unit)) - prevHeight);
                     prevHeight = (int)(((total * plotHeight) / steps) / unit);
+                    brush.Dispose();
+                    barPen.Dispose();
                 }
             }
             g.Dispose();
@@ -651,6 +658,7 @@ namespace PELVORIO
         private void graph30Bar()
         {
             DataRow row;
+            if (this.pictureBox1.Image != null) this.pictureBox1.Image.Dispose();
             this.pictureBox1.Image = null;
             this.listView1.Items.Clear();
             double maxV = 0.0;
@@ -815,6 +823,8 @@ namespace PELVORIO
                     g.FillRectangle(brush, x - 10, y, 20, ((int)(((total * plotHeight) / steps) / unit)) - prevHeight);
                     g.DrawRectangle(barPen, x - 10, y, 20, ((int)(((total * plotHeight) / steps) / unit)) - prevHeight);
                     prevHeight = (int)(((total * plotHeight) / steps) / unit);
+                    brush.Dispose();
+                    barPen.Dispose();
                 }
             }
             g.Dispose();
@@ -830,6 +840,7 @@ namespace PELVORIO
         private void graphLine()
         {
             DataRow row;
+            if (this.pictureBox1.Image != null) this.pictureBox1.Image.Dispose();
             this.pictureBox1.Image = null;
             this.listView1.Items.Clear();
             double maxV = 0.0;
@@ -997,6 +1008,8 @@ namespace PELVORIO
                     }
                     prevY = y;
                     prevX = x;
+                    brush.Dispose();
+                    linePen.Dispose();
                 }
             }
             g.Dispose();
@@ -1331,6 +1344,8 @@ namespace PELVORIO
                             e.Graphics.FillRectangle(brush, x - 10, y, 20, ((int)(((total * plotHeight) / steps) / unit)) - prevHeight);
                             e.Graphics.DrawRectangle(barPen, x - 10, y, 20, ((int)(((total * plotHeight) / steps) / unit)) - prevHeight);
                             prevHeight = (int)(((total * plotHeight) / steps) / unit);
+                            brush.Dispose();
+                            barPen.Dispose();
                         }
                     }
                     return;
@@ -1508,6 +1523,8 @@ namespace PELVORIO
                     }
                     e.Graphics.FillRectangle(brush2, x - 10, y, 20, (int)((((value - baseValue) * netPlotHeight) / netSteps) / netUnit));
                     e.Graphics.DrawRectangle(pen4, x - 10, y, 20, (int)((((value - baseValue) * netPlotHeight) / netSteps) / netUnit));
+                    brush2.Dispose();
+                    pen4.Dispose();
                 }
             }
             else if (this.sType == 1)
@@ -1687,6 +1704,8 @@ namespace PELVORIO
                         }
                         prevY = y;
                         prevX = x;
+                        brush3.Dispose();
+                        pen6.Dispose();
                     }
                 }
             }
@@ -1860,6 +1879,8 @@ namespace PELVORIO
                         e.Graphics.FillRectangle(brush4, x - 10, y, 20, ((int)(((total * plotHeight) / steps) / unit)) - prevHeight);
                         e.Graphics.DrawRectangle(pen8, x - 10, y, 20, ((int)(((total * plotHeight) / steps) / unit)) - prevHeight);
                         prevHeight = (int)(((total * plotHeight) / steps) / unit);
+                        brush4.Dispose();
+                        pen8.Dispose();
                     }
                 }
             }

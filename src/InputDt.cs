@@ -45,6 +45,7 @@ namespace PELVORIO
             frmt.frmM = frmM;
             frmt.stID = selKid;
             frmt.stLv = 3;
+            using (frmt)
             if (frmt.ShowDialog() == DialogResult.OK)
             {
                 DataView dVk = new DataView(frmM.mstK, "asFlg=" + frmt.Nd.ToString(), "sNum DESC,ID ASC", DataViewRowState.CurrentRows);
@@ -469,9 +470,9 @@ namespace PELVORIO
 
             string conststr = "";
             string sortstr = "pdate DESC,ID DESC";
-            if (!string.IsNullOrEmpty(textBoxKey.Text))
+            if (!string.IsNullOrEmpty(textBoxKey.Text.Trim()))
             {
-                string[] key = textBoxKey.Text.Split(new char[] { ' ', '　' });
+                string[] key = textBoxKey.Text.Split(new char[] { ' ', '　' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int j = 0; j < key.Length; j++)
                 {
                     key[j] = EscapeLike(key[j]);
@@ -973,6 +974,7 @@ namespace PELVORIO
                 frmi.Kin = Math.Abs(Convert.ToInt64(r["kinDb"]) - Convert.ToInt64(r["kinCr"]));
                 frmi.dateTimePicker1.Value = Convert.ToDateTime(r["pdate"]);
             }
+            using (frmi)
             if (frmi.ShowDialog() == DialogResult.OK)
             {
                 //データベースへ登録
@@ -1110,6 +1112,7 @@ namespace PELVORIO
             frmp.buttonSK.Enabled = false;
             frmp.checkBox1.Checked = Convert.ToBoolean(r1["ppmFlg"]);
             frmp.checkBox1.Enabled = false;
+            using (frmp)
             if (frmp.ShowDialog() == DialogResult.OK)
             {
                 rr.BeginEdit();

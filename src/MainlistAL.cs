@@ -423,8 +423,9 @@ namespace PELVORIO {
             this.listView1.SelectedIndices;
             if (sic.Count > 0) {
                 string fcname = this.ImageDir + "\\" + this.dViewK[sic[0]]["picfname"].ToString();
+                FileStream fs = null;
                 try {
-                    FileStream fs = new FileStream(fcname, FileMode.Open, FileAccess.Read);
+                    fs = new FileStream(fcname, FileMode.Open, FileAccess.Read);
                     Image im = Image.FromStream(fs);
                     int imw = im.Width;
                     int imh = im.Height;
@@ -441,6 +442,7 @@ namespace PELVORIO {
                     Image im1 = bmp1.GetThumbnailImage(imw, imh, callBack, IntPtr.Zero);
 
                     Bitmap canvas = new Bitmap(pictureBox1.Width, pictureBox1.Height);
+                    if (pictureBox1.Image != null) pictureBox1.Image.Dispose();
                     pictureBox1.Image = (Image)canvas;
                     Graphics g = Graphics.FromImage(pictureBox1.Image);
 
@@ -451,9 +453,11 @@ namespace PELVORIO {
 
                     im.Dispose();
                     im1.Dispose();
+                    bmp1.Dispose();
                     g.Dispose();
                     fs.Close();
                 } catch {
+                    if (fs != null) fs.Close();
                     pictureBox1.Image = null;
                 }
                 if (sic.Count == 1) {
@@ -723,10 +727,11 @@ namespace PELVORIO {
             this.saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
             if (this.saveFileDialog1.ShowDialog() == DialogResult.OK) {
+                XmlTextWriter xw = null;
                 try {
                     string fname = this.saveFileDialog1.FileName;
 
-                    XmlTextWriter xw = new XmlTextWriter(fname, Encoding.UTF8);
+                    xw = new XmlTextWriter(fname, Encoding.UTF8);
                     xw.Formatting = Formatting.Indented;
                     xw.WriteStartDocument(true);
                     xw.WriteStartElement("Output");
@@ -763,6 +768,7 @@ namespace PELVORIO {
                     xw.Close();
                     MessageBox.Show("出力完了", "通知");
                 } catch {
+                    if (xw != null) xw.Close();
                     MessageBox.Show("出力失敗", "通知");
                 }
             }

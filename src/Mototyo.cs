@@ -1126,9 +1126,9 @@ namespace PELVORIO
 
 			//談話室指摘により修正
 			//文字列のSplitで全角スペースも含む
-			if( !string.IsNullOrEmpty( textBoxKey.Text ) ){
+			if( !string.IsNullOrEmpty( textBoxKey.Text.Trim() ) ){
 				char[] cs = new char[] {' ','　'};
-				string[] astr = textBoxKey.Text.Split(cs);
+				string[] astr = textBoxKey.Text.Split(cs, StringSplitOptions.RemoveEmptyEntries);
 
 				int astrlen = astr.GetLength(0);
 
@@ -2471,11 +2471,12 @@ namespace PELVORIO
 			saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
 			{
+				XmlTextWriter writer = null;
 				try
 				{
 					string fstr = saveFileDialog1.FileName;
 
-					XmlTextWriter writer = new XmlTextWriter( fstr, System.Text.Encoding.UTF8 );
+					writer = new XmlTextWriter( fstr, System.Text.Encoding.UTF8 );
 					writer.Formatting = Formatting.Indented;
 					writer.WriteStartDocument( true );
 					writer.WriteStartElement( "Output" );
@@ -2611,6 +2612,7 @@ namespace PELVORIO
 				}
 				catch
 				{
+					if( writer != null ) writer.Close();
 					MessageBox.Show( "出力失敗", "通知" );
 				}
 

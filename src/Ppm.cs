@@ -234,6 +234,7 @@ namespace PELVORIO
 
             frm.Ft = Ft;
             frm.frmM = frmM;
+            using (frm)
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 rw2.BeginEdit();
@@ -300,6 +301,7 @@ namespace PELVORIO
             frm.frmM = frmM;
             frm.checkBox1.Checked = Convert.ToBoolean(rw["ppmFlg"]);
             frm.checkBox1.Enabled = false;
+            using (frm)
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 ppSet ps = CalcZan(Convert.ToInt64(rw["ID"]));
@@ -435,6 +437,7 @@ namespace PELVORIO
                     F.frmM = frmM;
                     F.Ft = Ft;
                     F.ShowDialog();
+                    F.Dispose();
                     #endregion
                 dsplist();
             }
@@ -608,6 +611,7 @@ namespace PELVORIO
             F.labelPP.Text = rw["ppmMem"].ToString();
             F.selKid = Convert.ToInt64(rw["ID"]);
             F.ShowDialog();
+            F.Dispose();
             dsplist();
 
         }

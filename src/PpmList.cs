@@ -372,6 +372,7 @@ namespace PELVORIO {
 				frmP.numericUpDown2.Value = Convert.ToDecimal(dRow2["ppmNum"]);
 			frmP.Ft						= Ft;
 			frmP.frmM					= frmM;
+            using (frmP)
             if (frmP.ShowDialog() == DialogResult.OK) {
 				dRow2.BeginEdit();
                 dRow2["ppmNum"] = Convert.ToInt64(frmP.numericUpDown2.Value);
