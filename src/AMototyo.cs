@@ -1072,10 +1072,11 @@ namespace PELVORIO
             {
                 string fnw;
                 fnw = saveFileDialog1.FileName;
+                System.Xml.XmlTextWriter xmlr = null;
                 try
                 {
                     // ファイルとストリームを関連づける
-                    System.Xml.XmlTextWriter xmlr
+                    xmlr
                         = new System.Xml.XmlTextWriter(fnw, Encoding.UTF8);
                     // インデントを付ける
                     xmlr.Formatting = System.Xml.Formatting.Indented;
@@ -1152,6 +1153,7 @@ namespace PELVORIO
                 }
                 catch
                 {
+                    if (xmlr != null) xmlr.Close();
                     MessageBox.Show("出力失敗", "通知");
                 }
             }

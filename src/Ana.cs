@@ -499,9 +499,10 @@ namespace PELVORIO {
             saveFileDialog1.FileName = "";
             saveFileDialog1.InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             if (saveFileDialog1.ShowDialog() == DialogResult.OK) {
+                XmlTextWriter writer = null;
                 try {
                     string path = saveFileDialog1.FileName;
-                    XmlTextWriter writer = new XmlTextWriter(path, System.Text.Encoding.UTF8);
+                    writer = new XmlTextWriter(path, System.Text.Encoding.UTF8);
                     writer.Formatting = Formatting.Indented;
                     writer.WriteStartDocument(true);
 
@@ -520,6 +521,7 @@ namespace PELVORIO {
                     writer.Close();
                     MessageBox.Show("出力完了", "通知");
                 } catch {
+                    if (writer != null) writer.Close();
                     MessageBox.Show("出力失敗", "通知");
                 }
             }

@@ -1024,13 +1024,14 @@ namespace PELVORIO
 			{
 				dView = new DataView(dTblHst2, "", "trnsType ASC, kinG DESC,pID ASC,kin DESC",
 					DataViewRowState.CurrentRows);
+				System.Xml.XmlTextWriter xmlw = null;
 				try
 				{
 					//ファイル名を設定
 					string fileName = saveFileDialog1.FileName;
 
 					//Xmlファイルの出力
-					System.Xml.XmlTextWriter xmlw =
+					xmlw =
 						new System.Xml.XmlTextWriter(fileName, System.Text.Encoding.UTF8);
 
 					//改行とインデントを設定
@@ -1058,6 +1059,7 @@ namespace PELVORIO
 				}
 				catch
 				{
+					if (xmlw != null) xmlw.Close();
 					MessageBox.Show("出力失敗", "通知");
 				}
 			}

@@ -651,11 +651,12 @@ namespace PELVORIO
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 dView = new DataView(dTblHst2, "", "trnsType ASC,kinG ASC,pID ASC,kin ASC", DataViewRowState.CurrentRows);
+                XmlTextWriter xw = null;
                 try
                 {
                     savepath = saveFileDialog1.FileName;
 
-                    XmlTextWriter xw = new XmlTextWriter(savepath, System.Text.Encoding.UTF8);
+                    xw = new XmlTextWriter(savepath, System.Text.Encoding.UTF8);
 
                     xw.Formatting = System.Xml.Formatting.Indented;
                     xw.WriteStartDocument(true);
@@ -684,6 +685,7 @@ namespace PELVORIO
                 }
                 catch
                 {
+                    if (xw != null) xw.Close();
                     MessageBox.Show("出力失敗", "通知");
                 }
             }
