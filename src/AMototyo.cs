@@ -289,6 +289,7 @@ namespace PELVORIO
             InputI frm = new InputI(2, pid);
             frm.frmM = frmM;
             frm.Ft = Ft;
+            using (frm)
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 upA();

@@ -539,6 +539,7 @@ namespace PELVORIO {
                 frm2.Ft = this.listView1.Font;
                 frm2.frmMain = this.frmM;
 
+                using (frm2)
                 if (frm2.ShowDialog() == DialogResult.OK) {
                     if (this.comboBox1.SelectedIndex != 0) {
                         if (frm2.radioButton1.Checked) {

@@ -1439,6 +1439,7 @@ namespace PELVORIO
 			InputI frmi = new InputI( 2,tID );
 			frmi.frmM = frmM;
 			frmi.Ft = Ft;
+			using (frmi)
 			if (frmi.ShowDialog() == DialogResult.OK)
 			{
 				dsphistory();
