@@ -126,7 +126,7 @@ namespace PELVORIO
             this.listView1.Font = this.Ft;
             // Makes the single column span the list's width less 25 pixels, so a legend row uses
             // nearly the whole list.
-            this.columnHeader1.Width = this.listView1.Width - 0x19;
+            this.columnHeader1.Width = this.listView1.Width - 25;
             // Exactly 40 colours. The draw routines and the icon loop below both rely on this
             // length through % 40 and the bound 40, so resizing the palette means changing all of
             // them together.
@@ -147,30 +147,30 @@ namespace PELVORIO
             this.br[13] = Color.Aqua;
             this.br[14] = Color.Red;
             this.br[15] = Color.DimGray;
-            this.br[0x10] = Color.ForestGreen;
-            this.br[0x11] = Color.Indigo;
-            this.br[0x12] = Color.Magenta;
-            this.br[0x13] = Color.SteelBlue;
+            this.br[16] = Color.ForestGreen;
+            this.br[17] = Color.Indigo;
+            this.br[18] = Color.Magenta;
+            this.br[19] = Color.SteelBlue;
             this.br[20] = Color.DarkKhaki;
-            this.br[0x15] = Color.Olive;
-            this.br[0x16] = Color.DarkOrange;
-            this.br[0x17] = Color.LimeGreen;
-            this.br[0x18] = Color.DodgerBlue;
-            this.br[0x19] = Color.DarkOrchid;
-            this.br[0x1a] = Color.SpringGreen;
-            this.br[0x1b] = Color.DarkBlue;
-            this.br[0x1c] = Color.DeepPink;
-            this.br[0x1d] = Color.Coral;
+            this.br[21] = Color.Olive;
+            this.br[22] = Color.DarkOrange;
+            this.br[23] = Color.LimeGreen;
+            this.br[24] = Color.DodgerBlue;
+            this.br[25] = Color.DarkOrchid;
+            this.br[26] = Color.SpringGreen;
+            this.br[27] = Color.DarkBlue;
+            this.br[28] = Color.DeepPink;
+            this.br[29] = Color.Coral;
             this.br[30] = Color.CornflowerBlue;
-            this.br[0x1f] = Color.GreenYellow;
-            this.br[0x20] = Color.Violet;
-            this.br[0x21] = Color.Peru;
-            this.br[0x22] = Color.Sienna;
-            this.br[0x23] = Color.Gold;
-            this.br[0x24] = Color.RoyalBlue;
-            this.br[0x25] = Color.Fuchsia;
-            this.br[0x26] = Color.SeaGreen;
-            this.br[0x27] = Color.Purple;
+            this.br[31] = Color.GreenYellow;
+            this.br[32] = Color.Violet;
+            this.br[33] = Color.Peru;
+            this.br[34] = Color.Sienna;
+            this.br[35] = Color.Gold;
+            this.br[36] = Color.RoyalBlue;
+            this.br[37] = Color.Fuchsia;
+            this.br[38] = Color.SeaGreen;
+            this.br[39] = Color.Purple;
             // Each legend icon is a 9 by 9 filled circle in the matching palette colour, so image
             // index i always shows br[i].
             int width = 9;
@@ -394,14 +394,14 @@ namespace PELVORIO
                     // Label n starts 15 pixels left of the centre of month slot 2n, so it lands
                     // roughly under that bar. Example with a 592-pixel box: plotWidth is 472 and
                     // label 1 starts at 557 - 78 = 479, while slot 2 is centred at 572 - 78 = 494.
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)months)) * n))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)months)) * n))), (float)(this.picbH - bottomMargin));
                 }
                 else
                 {
                     // With getuFlg false each label steps back labelStep years from MaxW, still
                     // printed as yy/MM.
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddYears(-n * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)months)) * n))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)months)) * n))), (float)(this.picbH - bottomMargin));
                 }
             }
             // Months run right to left. Slot 0 at the right edge reads index 11 of syu and hiyo,
@@ -590,12 +590,12 @@ namespace PELVORIO
                 if (this.getuFlg)
                 {
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-n * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)months)) * n))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)months)) * n))), (float)(this.picbH - bottomMargin));
                 }
                 else
                 {
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddYears(-n * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)months)) * n))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)months)) * n))), (float)(this.picbH - bottomMargin));
                 }
             }
             double total = 0.0;
@@ -784,12 +784,12 @@ namespace PELVORIO
                 if (this.getuFlg)
                 {
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-k * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * k))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * k))), (float)(this.picbH - bottomMargin));
                 }
                 else
                 {
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddYears(-k * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * k))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * k))), (float)(this.picbH - bottomMargin));
                 }
             }
             double total = 0.0;
@@ -962,12 +962,12 @@ namespace PELVORIO
                 if (this.getuFlg)
                 {
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-k * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * k))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * k))), (float)(this.picbH - bottomMargin));
                 }
                 else
                 {
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddYears(-k * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * k))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * k))), (float)(this.picbH - bottomMargin));
                 }
             }
             // Lines do not overlap in a stack, so legend rows follow selection order directly, and
@@ -1288,12 +1288,12 @@ namespace PELVORIO
                         if (this.getuFlg)
                         {
                             string label = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-n * labelStep));
-                            e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
+                            e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
                         }
                         else
                         {
                             string label = string.Format("{0:yy/MM}", this.MaxW.AddYears(-n * labelStep));
-                            e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
+                            e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
                         }
                     }
                     // Stacking uses the same view per kirikae as graph30, so the print stacks
@@ -1481,12 +1481,12 @@ namespace PELVORIO
                     if (this.getuFlg)
                     {
                         string label = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-n * netLabelStep));
-                        e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)netPlotWidth) * netLabelStep) / ((double)netMonths)) * n))), (float)(this.picbH - netBottomMargin));
+                        e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)netPlotWidth) * netLabelStep) / ((double)netMonths)) * n))), (float)(this.picbH - netBottomMargin));
                     }
                     else
                     {
                         string label = string.Format("{0:yy/MM}", this.MaxW.AddYears(-n * netLabelStep));
-                        e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)netPlotWidth) * netLabelStep) / ((double)netMonths)) * n))), (float)(this.picbH - netBottomMargin));
+                        e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)netPlotWidth) * netLabelStep) / ((double)netMonths)) * n))), (float)(this.picbH - netBottomMargin));
                     }
                 }
                 // One bar per month in palette colour 0, reading index 11 at the right through
@@ -1653,12 +1653,12 @@ namespace PELVORIO
                     if (this.getuFlg)
                     {
                         string s = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-n * labelStep));
-                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
+                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
                     }
                     else
                     {
                         string s = string.Format("{0:yy/MM}", this.MaxW.AddYears(-n * labelStep));
-                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
+                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
                     }
                 }
                 double lineValue = 0.0;
@@ -1833,12 +1833,12 @@ namespace PELVORIO
                     if (this.getuFlg)
                     {
                         string s = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-n * labelStep));
-                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
+                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
                     }
                     else
                     {
                         string s = string.Format("{0:yy/MM}", this.MaxW.AddYears(-n * labelStep));
-                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 0x23) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
+                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
                     }
                 }
                 double total = 0.0;
@@ -1925,30 +1925,30 @@ namespace PELVORIO
             this.pictureBox1.ContextMenuStrip = this.contextMenuStrip1;
             this.pictureBox1.Location = new Point(8, 8);
             this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new Size(0x250, 0x1e4);
+            this.pictureBox1.Size = new Size(592, 484);
             this.pictureBox1.TabIndex = 0;
             this.pictureBox1.TabStop = false;
             this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.印刷ToolStripMenuItem, this.印刷プレビューToolStripMenuItem });
             this.contextMenuStrip1.Name = "contextMenuStrip1";
-            this.contextMenuStrip1.Size = new Size(0xa1, 0x30);
+            this.contextMenuStrip1.Size = new Size(161, 48);
             this.印刷ToolStripMenuItem.ImageTransparentColor = Color.Magenta;
             this.印刷ToolStripMenuItem.Name = "印刷ToolStripMenuItem";
-            this.印刷ToolStripMenuItem.Size = new Size(160, 0x16);
+            this.印刷ToolStripMenuItem.Size = new Size(160, 22);
             this.印刷ToolStripMenuItem.Text = "印刷";
             this.印刷ToolStripMenuItem.Click += new EventHandler(this.印刷ToolStripMenuItem_Click);
             this.印刷プレビューToolStripMenuItem.ImageTransparentColor = Color.Magenta;
             this.印刷プレビューToolStripMenuItem.Name = "印刷プレビューToolStripMenuItem";
-            this.印刷プレビューToolStripMenuItem.Size = new Size(160, 0x16);
+            this.印刷プレビューToolStripMenuItem.Size = new Size(160, 22);
             this.印刷プレビューToolStripMenuItem.Text = "印刷プレビュー";
             this.印刷プレビューToolStripMenuItem.Click += new EventHandler(this.印刷プレビューToolStripMenuItem_Click);
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBox1.FlatStyle = FlatStyle.Popup;
-            this.comboBox1.Font = new Font("MS UI Gothic", 11.25f, FontStyle.Regular, GraphicsUnit.Point, 0x80);
+            this.comboBox1.Font = new Font("MS UI Gothic", 11.25f, FontStyle.Regular, GraphicsUnit.Point, 128);
             this.comboBox1.FormattingEnabled = true;
             this.comboBox1.Items.AddRange(new object[] { "費用", "収益", "ネット" });
-            this.comboBox1.Location = new Point(0x58, 0x1f7);
+            this.comboBox1.Location = new Point(88, 503);
             this.comboBox1.Name = "comboBox1";
-            this.comboBox1.Size = new Size(0x79, 0x17);
+            this.comboBox1.Size = new Size(121, 23);
             this.comboBox1.TabIndex = 3;
             this.comboBox1.SelectedIndexChanged += new EventHandler(this.comboBox1_SelectedIndexChanged);
             this.printDocument1.PrintPage += new PrintPageEventHandler(this.printDocument1_PrintPage);
@@ -1965,18 +1965,18 @@ namespace PELVORIO
             this.printDialog1.UseEXDialog = true;
             this.listView1.Columns.AddRange(new ColumnHeader[] { this.columnHeader1 });
             this.listView1.HeaderStyle = ColumnHeaderStyle.None;
-            this.listView1.Location = new Point(0x25e, 8);
+            this.listView1.Location = new Point(606, 8);
             this.listView1.MultiSelect = false;
             this.listView1.Name = "listView1";
-            this.listView1.Size = new Size(0xbc, 0x1e4);
-            this.listView1.TabIndex = 0x1b;
+            this.listView1.Size = new Size(188, 484);
+            this.listView1.TabIndex = 27;
             this.listView1.UseCompatibleStateImageBehavior = false;
             this.listView1.View = View.Details;
             this.columnHeader1.Text = "色、科目";
-            this.columnHeader1.Width = 0x8b;
+            this.columnHeader1.Width = 139;
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x324, 0x213);
+            base.ClientSize = new Size(804, 531);
             base.Controls.Add(this.listView1);
             base.Controls.Add(this.comboBox1);
             base.Controls.Add(this.pictureBox1);
