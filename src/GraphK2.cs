@@ -323,7 +323,7 @@ namespace PELVORIO
             // box starts 10 pixels higher, so the text straddles the line.
             for (int k = 0; k <= steps; k++)
             {
-                RectangleF tF = new RectangleF(0f, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))) - 10), 80f, 30f);
+                RectangleF tF = new RectangleF(0f, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k))) - 10, 80f, 30f);
                 // unit is a whole power of ten of at least 1. From 10 upward, labels are whole
                 // numbers with thousands separators; when unit is 1 they get one decimal place.
                 if (unit >= 10L)
@@ -346,7 +346,7 @@ namespace PELVORIO
                 {
                     pen = Pens.Green;
                 }
-                g.DrawLine(pen, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))));
+                g.DrawLine(pen, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k)), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k)));
                 // With three or fewer intervals the grid is refined: nine tenth lines in white, a
                 // half line in yellow-green, and an extra label at the half value. The top line (k
                 // = steps) gets none of these. Example: minV 0, unit 1,000 and steps 3 add the
@@ -355,10 +355,10 @@ namespace PELVORIO
                 {
                     for (int m = 1; m < 10; m++)
                     {
-                        g.DrawLine(Pens.White, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + (0.1 * m))))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + (0.1 * m))))));
+                        g.DrawLine(Pens.White, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + (0.1 * m)))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + (0.1 * m)))));
                     }
-                    g.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))));
-                    RectangleF tF2 = new RectangleF(0f, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))) - 10), 80f, 30f);
+                    g.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))));
+                    RectangleF tF2 = new RectangleF(0f, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5)))) - 10, 80f, 30f);
                     if (unit >= 10L)
                     {
                         g.DrawString(string.Format("{0:#,##0}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF2, format);
@@ -376,12 +376,12 @@ namespace PELVORIO
                 {
                     // Four or five intervals get only the unlabelled half line. Six or more
                     // intervals get no extra lines.
-                    g.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))));
+                    g.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))));
                 }
             }
             // labelStep = ceil(12 / 10) = 2 and labelCount = 6. That gives seven date labels, n =
             // 0 to 6, each 2 months (or 2 years) apart, counted back from MaxW at the right.
-            int labelStep = (int)Math.Ceiling(((double)months) / 10.0);
+            int labelStep = (int)Math.Ceiling(months / 10.0);
             int labelCount = months / labelStep;
             // Horizontal span for the month slots. Slot m sits (int)(m / 12 * plotWidth) pixels
             // left of picbW - rightMargin.
@@ -394,21 +394,21 @@ namespace PELVORIO
                     // Label n starts 15 pixels left of the centre of month slot 2n, so it lands
                     // roughly under that bar. Example with a 592-pixel box: plotWidth is 472 and
                     // label 1 starts at 557 - 78 = 479, while slot 2 is centred at 572 - 78 = 494.
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)months)) * n))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / months) * n)), this.picbH - bottomMargin);
                 }
                 else
                 {
                     // With getuFlg false each label steps back labelStep years from MaxW, still
                     // printed as yy/MM.
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddYears(-n * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)months)) * n))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / months) * n)), this.picbH - bottomMargin);
                 }
             }
             // Months run right to left. Slot 0 at the right edge reads index 11 of syu and hiyo,
             // and slot 11 at the left reads index 0, so index 11 is the slot under the MaxW label.
             for (int month = 0; month < 12; month++)
             {
-                int x = (this.picbW - rightMargin) - ((int)((((double)month) / ((double)months)) * plotWidth));
+                int x = (this.picbW - rightMargin) - ((int)(((double)month / months) * plotWidth));
                 // Every net bar uses palette colour 0: a fill at alpha 150 and an opaque outline
                 // in the same colour.
                 SolidBrush brush = new SolidBrush(Color.FromArgb(150, this.br[0]));
@@ -537,7 +537,7 @@ namespace PELVORIO
             int rightMargin = 20;
             for (int k = 0; k <= steps; k++)
             {
-                RectangleF tF = new RectangleF(0f, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))) - 10), 80f, 30f);
+                RectangleF tF = new RectangleF(0f, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k))) - 10, 80f, 30f);
                 if (unit >= 10L)
                 {
                     g.DrawString(string.Format("{0:#,##0}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format);
@@ -555,15 +555,15 @@ namespace PELVORIO
                 {
                     pen = Pens.Green;
                 }
-                g.DrawLine(pen, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))));
+                g.DrawLine(pen, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k)), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k)));
                 if ((steps <= 3) && (k < steps))
                 {
                     for (int m = 1; m < 10; m++)
                     {
-                        g.DrawLine(Pens.White, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + (0.1 * m))))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + (0.1 * m))))));
+                        g.DrawLine(Pens.White, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + (0.1 * m)))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + (0.1 * m)))));
                     }
-                    g.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))));
-                    RectangleF tF2 = new RectangleF(0f, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))) - 10), 80f, 30f);
+                    g.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))));
+                    RectangleF tF2 = new RectangleF(0f, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5)))) - 10, 80f, 30f);
                     if (unit >= 10L)
                     {
                         g.DrawString(string.Format("{0:#,##0}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF2, format);
@@ -579,10 +579,10 @@ namespace PELVORIO
                 }
                 else if ((steps <= 5) && (k < steps))
                 {
-                    g.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))));
+                    g.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))));
                 }
             }
-            int labelStep = (int)Math.Ceiling(((double)months) / 10.0);
+            int labelStep = (int)Math.Ceiling(months / 10.0);
             int labelCount = months / labelStep;
             int plotWidth = (this.picbW - axisLeft) - rightMargin;
             for (int n = 0; n <= labelCount; n++)
@@ -590,12 +590,12 @@ namespace PELVORIO
                 if (this.getuFlg)
                 {
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-n * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)months)) * n))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / months) * n)), this.picbH - bottomMargin);
                 }
                 else
                 {
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddYears(-n * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)months)) * n))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / months) * n)), this.picbH - bottomMargin);
                 }
             }
             double total = 0.0;
@@ -627,7 +627,7 @@ namespace PELVORIO
                 // already covered by the rows below.
                 total = 0.0;
                 int prevHeight = 0;
-                int x = (this.picbW - rightMargin) - ((int)((((double)month) / ((double)months)) * plotWidth));
+                int x = (this.picbW - rightMargin) - ((int)(((double)month / months) * plotWidth));
                 for (int idx = 0; idx < view.Count; idx++)
                 {
                     total = Math.Abs(Convert.ToDouble(view[idx][15 - month])) + total;
@@ -697,7 +697,7 @@ namespace PELVORIO
             long unit = 1L;
             while (true)
             {
-                double ratio = (range / 10.0) / ((double)unit);
+                double ratio = range / 10.0 / unit;
                 if (ratio <= 1.0)
                 {
                     break;
@@ -731,7 +731,7 @@ namespace PELVORIO
             int rightMargin = 20;
             for (int j = 0; j <= steps; j++)
             {
-                RectangleF tF = new RectangleF(0f, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * j))) - 10), 80f, 30f);
+                RectangleF tF = new RectangleF(0f, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * j))) - 10, 80f, 30f);
                 if (unit >= 10L)
                 {
                     g.DrawString(string.Format("{0:#,##0}", minV + (j * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format);
@@ -749,15 +749,15 @@ namespace PELVORIO
                 {
                     pen = Pens.Green;
                 }
-                g.DrawLine(pen, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * j))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * j))));
+                g.DrawLine(pen, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * j)), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * j)));
                 if ((steps <= 3) && (j < steps))
                 {
                     for (int m = 1; m < 10; m++)
                     {
-                        g.DrawLine(Pens.White, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + (0.1 * m))))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + (0.1 * m))))));
+                        g.DrawLine(Pens.White, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + (0.1 * m)))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + (0.1 * m)))));
                     }
-                    g.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + 0.5)))));
-                    RectangleF tF2 = new RectangleF(0f, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + 0.5)))) - 10), 80f, 30f);
+                    g.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + 0.5))));
+                    RectangleF tF2 = new RectangleF(0f, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + 0.5)))) - 10, 80f, 30f);
                     if (unit >= 10L)
                     {
                         g.DrawString(string.Format("{0:#,##0}", minV + ((j + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF2, format);
@@ -773,10 +773,10 @@ namespace PELVORIO
                 }
                 else if ((steps <= 5) && (j < steps))
                 {
-                    g.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + 0.5)))));
+                    g.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + 0.5))));
                 }
             }
-            int labelStep = (int)Math.Ceiling(((double)step) / 10.0);
+            int labelStep = (int)Math.Ceiling(step / 10.0);
             int labelCount = step / labelStep;
             int plotWidth = (this.picbW - axisLeft) - rightMargin;
             for (int k = 0; k <= labelCount; k++)
@@ -784,12 +784,12 @@ namespace PELVORIO
                 if (this.getuFlg)
                 {
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-k * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * k))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / step) * k)), this.picbH - bottomMargin);
                 }
                 else
                 {
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddYears(-k * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * k))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / step) * k)), this.picbH - bottomMargin);
                 }
             }
             double total = 0.0;
@@ -808,7 +808,7 @@ namespace PELVORIO
             {
                 total = 0.0;
                 int prevHeight = 0;
-                int x = (this.picbW - rightMargin) - ((int)((((double)month) / ((double)step)) * plotWidth));
+                int x = (this.picbW - rightMargin) - ((int)(((double)month / step) * plotWidth));
                 // Stacks follow selection order, so the first selected account sits at the bottom
                 // of each bar and uses br[0].
                 for (int idx = 0; idx < this.frmGT.selkamoku.Count; idx++)
@@ -877,7 +877,7 @@ namespace PELVORIO
             long unit = 1L;
             while (true)
             {
-                double ratio = (range / 10.0) / ((double)unit);
+                double ratio = range / 10.0 / unit;
                 if (ratio <= 1.0)
                 {
                     break;
@@ -909,7 +909,7 @@ namespace PELVORIO
             int rightMargin = 20;
             for (int j = 0; j <= steps; j++)
             {
-                RectangleF tF = new RectangleF(0f, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * j))) - 10), 80f, 30f);
+                RectangleF tF = new RectangleF(0f, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * j))) - 10, 80f, 30f);
                 if (unit >= 10L)
                 {
                     g.DrawString(string.Format("{0:#,##0}", minV + (j * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format);
@@ -927,15 +927,15 @@ namespace PELVORIO
                 {
                     pen = Pens.Green;
                 }
-                g.DrawLine(pen, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * j))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * j))));
+                g.DrawLine(pen, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * j)), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * j)));
                 if ((steps <= 3) && (j < steps))
                 {
                     for (int m = 1; m < 10; m++)
                     {
-                        g.DrawLine(Pens.White, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + (0.1 * m))))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + (0.1 * m))))));
+                        g.DrawLine(Pens.White, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + (0.1 * m)))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + (0.1 * m)))));
                     }
-                    g.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + 0.5)))));
-                    RectangleF tF2 = new RectangleF(0f, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + 0.5)))) - 10), 80f, 30f);
+                    g.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + 0.5))));
+                    RectangleF tF2 = new RectangleF(0f, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + 0.5)))) - 10, 80f, 30f);
                     if (unit >= 10L)
                     {
                         g.DrawString(string.Format("{0:#,##0}", minV + ((j + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF2, format);
@@ -951,10 +951,10 @@ namespace PELVORIO
                 }
                 else if ((steps <= 5) && (j < steps))
                 {
-                    g.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (j + 0.5)))));
+                    g.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (j + 0.5))));
                 }
             }
-            int labelStep = (int)Math.Ceiling(((double)step) / 10.0);
+            int labelStep = (int)Math.Ceiling(step / 10.0);
             int labelCount = step / labelStep;
             int plotWidth = (this.picbW - axisLeft) - rightMargin;
             for (int k = 0; k <= labelCount; k++)
@@ -962,12 +962,12 @@ namespace PELVORIO
                 if (this.getuFlg)
                 {
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-k * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * k))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / step) * k)), this.picbH - bottomMargin);
                 }
                 else
                 {
                     string s = string.Format("{0:yy/MM}", this.MaxW.AddYears(-k * labelStep));
-                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * k))), (float)(this.picbH - bottomMargin));
+                    g.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / step) * k)), this.picbH - bottomMargin);
                 }
             }
             // Lines do not overlap in a stack, so legend rows follow selection order directly, and
@@ -984,7 +984,7 @@ namespace PELVORIO
             // lines are never joined.
             for (int idx = 0; idx < this.frmGT.selkamoku.Count; idx++)
             {
-                DataRow row2 = this.frmGT.dTblHst2.Rows.Find(this.frmGT.selkamoku[idx]);
+                DataRow sumRow = this.frmGT.dTblHst2.Rows.Find(this.frmGT.selkamoku[idx]);
                 int prevX = 0;
                 double value = 0.0;
                 int prevY = 0;
@@ -992,8 +992,8 @@ namespace PELVORIO
                 {
                     // Same slot position as the bars: slot 0 at picbW - rightMargin, moving left
                     // by twelfths of plotWidth.
-                    int x = (this.picbW - rightMargin) - ((int)((((double)month) / ((double)step)) * plotWidth));
-                    value = Math.Abs(Convert.ToDouble(row2[15 - month]));
+                    int x = (this.picbW - rightMargin) - ((int)(((double)month / step) * plotWidth));
+                    value = Math.Abs(Convert.ToDouble(sumRow[15 - month]));
                     int y = (this.picbH - bottomMargin) - ((int)(((value * plotHeight) / steps) / unit));
                     SolidBrush brush = new SolidBrush(this.br[idx % 40]);
                     Pen linePen = new Pen(this.br[idx % 40]);
@@ -1131,10 +1131,10 @@ namespace PELVORIO
             int legendHeight;
             // The title uses the caller's font face at 13 points and legend text at 11 points.
             // titleHeight and lineHeight add 5 and 3 pixels of spacing to the font heights.
-            Font font = new Font(this.Ft.Name, 13f);
-            int titleHeight = font.Height + 5;
-            Font font2 = new Font(this.Ft.Name, 11f);
-            int lineHeight = font2.Height + 3;
+            Font titleFont = new Font(this.Ft.Name, 13f);
+            int titleHeight = titleFont.Height + 5;
+            Font legendFont = new Font(this.Ft.Name, 11f);
+            int lineHeight = legendFont.Height + 3;
             // Page drawing is anchored at the top-left corner of the margin bounds; the title is
             // drawn exactly there.
             int left = e.MarginBounds.Left;
@@ -1146,9 +1146,9 @@ namespace PELVORIO
             // anything else as stacked bars of the selected accounts.
             if (this.sType == 0)
             {
-                StringFormat format2 = new StringFormat();
+                StringFormat format = new StringFormat();
                 RectangleF layoutRectangle = new RectangleF();
-                format2.Alignment = StringAlignment.Near;
+                format.Alignment = StringAlignment.Near;
                 string s = "";
                 // The title text follows kirikae. A kirikae outside 0 to 2 leaves the title empty.
                 switch (this.kirikae)
@@ -1165,8 +1165,8 @@ namespace PELVORIO
                         s = "ネットグラフ";
                         break;
                 }
-                layoutRectangle = new RectangleF((float)left, (float)top, 800f, (float)titleHeight);
-                e.Graphics.DrawString(s, font, Brushes.Black, layoutRectangle, format2);
+                layoutRectangle = new RectangleF(left, top, 800f, titleHeight);
+                e.Graphics.DrawString(s, titleFont, Brushes.Black, layoutRectangle, format);
                 // Cost and revenue print stacked bars and return inside this block. kirikae 2
                 // skips the block and reaches the net chart below it.
                 if (this.kirikae <= 1)
@@ -1205,7 +1205,7 @@ namespace PELVORIO
                     long unit = 1L;
                     while (true)
                     {
-                        double ratio = (range / 10.0) / ((double)unit);
+                        double ratio = range / 10.0 / unit;
                         if (ratio <= 1.0)
                         {
                             break;
@@ -1230,57 +1230,57 @@ namespace PELVORIO
                     int bottomMargin = 30;
                     int topMargin = top + 50;
                     int plotHeight = (this.picbH - bottomMargin) - topMargin;
-                    format2 = new StringFormat();
-                    format2.Alignment = StringAlignment.Far;
+                    format = new StringFormat();
+                    format.Alignment = StringAlignment.Far;
                     int rightMargin = 20;
                     for (int k = 0; k <= steps; k++)
                     {
-                        layoutRectangle = new RectangleF((float)left, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))) - 10), 80f, 30f);
+                        layoutRectangle = new RectangleF(left, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k))) - 10, 80f, 30f);
                         if (unit >= 10L)
                         {
-                            e.Graphics.DrawString(string.Format("{0:#,##0}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format2);
+                            e.Graphics.DrawString(string.Format("{0:#,##0}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format);
                         }
                         else if (unit >= 1L)
                         {
-                            e.Graphics.DrawString(string.Format("{0:0.0}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format2);
+                            e.Graphics.DrawString(string.Format("{0:0.0}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format);
                         }
                         else
                         {
-                            e.Graphics.DrawString(string.Format("{0:0.000}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format2);
+                            e.Graphics.DrawString(string.Format("{0:0.000}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format);
                         }
                         Pen pen = Pens.Orange;
                         if ((minV + (k * unit)) == 0.0)
                         {
                             pen = Pens.Green;
                         }
-                        e.Graphics.DrawLine(pen, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))));
+                        e.Graphics.DrawLine(pen, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k)), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k)));
                         if ((steps <= 3) && (k < steps))
                         {
                             for (int m = 1; m < 10; m++)
                             {
-                                e.Graphics.DrawLine(Pens.White, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + (0.1 * m))))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + (0.1 * m))))));
+                                e.Graphics.DrawLine(Pens.White, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + (0.1 * m)))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + (0.1 * m)))));
                             }
-                            e.Graphics.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))));
-                            RectangleF tF2 = new RectangleF((float)left, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))) - 10), 80f, 30f);
+                            e.Graphics.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))));
+                            RectangleF tF2 = new RectangleF(left, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5)))) - 10, 80f, 30f);
                             if (unit >= 10L)
                             {
-                                e.Graphics.DrawString(string.Format("{0:#,##0}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF2, format2);
+                                e.Graphics.DrawString(string.Format("{0:#,##0}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF2, format);
                             }
                             else if (unit >= 1L)
                             {
-                                e.Graphics.DrawString(string.Format("{0:0.0}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF2, format2);
+                                e.Graphics.DrawString(string.Format("{0:0.0}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF2, format);
                             }
                             else
                             {
-                                e.Graphics.DrawString(string.Format("{0:0.000}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF2, format2);
+                                e.Graphics.DrawString(string.Format("{0:0.000}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF2, format);
                             }
                         }
                         else if ((steps <= 5) && (k < steps))
                         {
-                            e.Graphics.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))));
+                            e.Graphics.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))));
                         }
                     }
-                    int labelStep = (int)Math.Ceiling(((double)step) / 10.0);
+                    int labelStep = (int)Math.Ceiling(step / 10.0);
                     int labelCount = step / labelStep;
                     int plotWidth = (this.picbW - axisLeft) - rightMargin;
                     for (int n = 0; n <= labelCount; n++)
@@ -1288,12 +1288,12 @@ namespace PELVORIO
                         if (this.getuFlg)
                         {
                             string label = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-n * labelStep));
-                            e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
+                            e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / step) * n)), this.picbH - bottomMargin);
                         }
                         else
                         {
                             string label = string.Format("{0:yy/MM}", this.MaxW.AddYears(-n * labelStep));
-                            e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
+                            e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / step) * n)), this.picbH - bottomMargin);
                         }
                     }
                     // Stacking uses the same view per kirikae as graph30, so the print stacks
@@ -1309,8 +1309,8 @@ namespace PELVORIO
                     {
                         hiyoWk = this.frmGT.dVprof;
                     }
-                    format2 = new StringFormat();
-                    format2.Alignment = StringAlignment.Near;
+                    format = new StringFormat();
+                    format.Alignment = StringAlignment.Near;
                     // Legend text starts 600 units right of and 50 below the margin corner, one
                     // lineHeight per row. As on screen, the last view row comes first.
                     int legendLeft = 600;
@@ -1320,8 +1320,8 @@ namespace PELVORIO
                         string label = hiyoWk[(hiyoWk.Count - idx) - 1]["kamoku"].ToString();
                         legendWidth = 150;
                         legendHeight = lineHeight;
-                        layoutRectangle = new RectangleF((float)(left + legendLeft), (float)((top + legendTop) + (idx * lineHeight)), (float)legendWidth, (float)legendHeight);
-                        e.Graphics.DrawString(label, font2, Brushes.Black, layoutRectangle, format2);
+                        layoutRectangle = new RectangleF(left + legendLeft, (top + legendTop) + (idx * lineHeight), legendWidth, legendHeight);
+                        e.Graphics.DrawString(label, legendFont, Brushes.Black, layoutRectangle, format);
                     }
                     for (int month = 0; month < 12; month++)
                     {
@@ -1329,7 +1329,7 @@ namespace PELVORIO
                         // The running total and prevHeight restart per month, exactly as in the
                         // screen stacking loop.
                         prevHeight = 0;
-                        int x = (this.picbW - rightMargin) - ((int)((((double)month) / ((double)step)) * plotWidth));
+                        int x = (this.picbW - rightMargin) - ((int)(((double)month / step) * plotWidth));
                         for (int idx = 0; idx < hiyoWk.Count; idx++)
                         {
                             total = Math.Abs(Convert.ToDouble(hiyoWk[idx][15 - month])) + total;
@@ -1391,7 +1391,7 @@ namespace PELVORIO
                 long netUnit = 1L;
                 while (true)
                 {
-                    double ratio = (netRange / 10.0) / ((double)netUnit);
+                    double ratio = netRange / 10.0 / netUnit;
                     if (ratio <= 1.0)
                     {
                         break;
@@ -1423,57 +1423,57 @@ namespace PELVORIO
                 int netBottomMargin = 30;
                 int netTopMargin = top + 50;
                 int netPlotHeight = (this.picbH - netBottomMargin) - netTopMargin;
-                format2 = new StringFormat();
-                format2.Alignment = StringAlignment.Far;
+                format = new StringFormat();
+                format.Alignment = StringAlignment.Far;
                 int netRightMargin = 20;
                 for (int k = 0; k <= netSteps; k++)
                 {
-                    layoutRectangle = new RectangleF((float)left, (float)(((netPlotHeight + netTopMargin) - ((int)((((double)netPlotHeight) / ((double)netSteps)) * k))) - 10), 80f, 30f);
+                    layoutRectangle = new RectangleF(left, ((netPlotHeight + netTopMargin) - ((int)(((double)netPlotHeight / netSteps) * k))) - 10, 80f, 30f);
                     if (netUnit >= 10L)
                     {
-                        e.Graphics.DrawString(string.Format("{0:#,##0}", netMin + (k * netUnit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format2);
+                        e.Graphics.DrawString(string.Format("{0:#,##0}", netMin + (k * netUnit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format);
                     }
                     else if (netUnit >= 1L)
                     {
-                        e.Graphics.DrawString(string.Format("{0:0.0}", netMin + (k * netUnit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format2);
+                        e.Graphics.DrawString(string.Format("{0:0.0}", netMin + (k * netUnit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format);
                     }
                     else
                     {
-                        e.Graphics.DrawString(string.Format("{0:0.000}", netMin + (k * netUnit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format2);
+                        e.Graphics.DrawString(string.Format("{0:0.000}", netMin + (k * netUnit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format);
                     }
-                    Pen pen3 = Pens.Orange;
+                    Pen pen = Pens.Orange;
                     if ((netMin + (k * netUnit)) == 0.0)
                     {
-                        pen3 = Pens.Green;
+                        pen = Pens.Green;
                     }
-                    e.Graphics.DrawLine(pen3, (float)(netAxisLeft - 10), (float)((netPlotHeight + netTopMargin) - ((int)((((double)netPlotHeight) / ((double)netSteps)) * k))), (float)((this.picbW - netRightMargin) + 10), (float)((netPlotHeight + netTopMargin) - ((int)((((double)netPlotHeight) / ((double)netSteps)) * k))));
+                    e.Graphics.DrawLine(pen, netAxisLeft - 10, (netPlotHeight + netTopMargin) - ((int)(((double)netPlotHeight / netSteps) * k)), (this.picbW - netRightMargin) + 10, (netPlotHeight + netTopMargin) - ((int)(((double)netPlotHeight / netSteps) * k)));
                     if ((netSteps <= 3) && (k < netSteps))
                     {
                         for (int m = 1; m < 10; m++)
                         {
-                            e.Graphics.DrawLine(Pens.White, (float)(netAxisLeft - 10), (float)((netPlotHeight + netTopMargin) - ((int)((((double)netPlotHeight) / ((double)netSteps)) * (k + (0.1 * m))))), (float)((this.picbW - netRightMargin) + 10), (float)((netPlotHeight + netTopMargin) - ((int)((((double)netPlotHeight) / ((double)netSteps)) * (k + (0.1 * m))))));
+                            e.Graphics.DrawLine(Pens.White, netAxisLeft - 10, (netPlotHeight + netTopMargin) - ((int)(((double)netPlotHeight / netSteps) * (k + (0.1 * m)))), (this.picbW - netRightMargin) + 10, (netPlotHeight + netTopMargin) - ((int)(((double)netPlotHeight / netSteps) * (k + (0.1 * m)))));
                         }
-                        e.Graphics.DrawLine(Pens.GreenYellow, (float)(netAxisLeft - 10), (float)((netPlotHeight + netTopMargin) - ((int)((((double)netPlotHeight) / ((double)netSteps)) * (k + 0.5)))), (float)((this.picbW - netRightMargin) + 10), (float)((netPlotHeight + netTopMargin) - ((int)((((double)netPlotHeight) / ((double)netSteps)) * (k + 0.5)))));
-                        RectangleF tF = new RectangleF((float)left, (float)(((netPlotHeight + netTopMargin) - ((int)((((double)netPlotHeight) / ((double)netSteps)) * (k + 0.5)))) - 10), 80f, 30f);
+                        e.Graphics.DrawLine(Pens.GreenYellow, netAxisLeft - 10, (netPlotHeight + netTopMargin) - ((int)(((double)netPlotHeight / netSteps) * (k + 0.5))), (this.picbW - netRightMargin) + 10, (netPlotHeight + netTopMargin) - ((int)(((double)netPlotHeight / netSteps) * (k + 0.5))));
+                        RectangleF tF = new RectangleF(left, ((netPlotHeight + netTopMargin) - ((int)(((double)netPlotHeight / netSteps) * (k + 0.5)))) - 10, 80f, 30f);
                         if (netUnit >= 10L)
                         {
-                            e.Graphics.DrawString(string.Format("{0:#,##0}", netMin + ((k + 0.5) * netUnit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format2);
+                            e.Graphics.DrawString(string.Format("{0:#,##0}", netMin + ((k + 0.5) * netUnit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format);
                         }
                         else if (netUnit >= 1L)
                         {
-                            e.Graphics.DrawString(string.Format("{0:0.0}", netMin + ((k + 0.5) * netUnit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format2);
+                            e.Graphics.DrawString(string.Format("{0:0.0}", netMin + ((k + 0.5) * netUnit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format);
                         }
                         else
                         {
-                            e.Graphics.DrawString(string.Format("{0:0.000}", netMin + ((k + 0.5) * netUnit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format2);
+                            e.Graphics.DrawString(string.Format("{0:0.000}", netMin + ((k + 0.5) * netUnit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format);
                         }
                     }
                     else if ((netSteps <= 5) && (k < netSteps))
                     {
-                        e.Graphics.DrawLine(Pens.GreenYellow, (float)(netAxisLeft - 10), (float)((netPlotHeight + netTopMargin) - ((int)((((double)netPlotHeight) / ((double)netSteps)) * (k + 0.5)))), (float)((this.picbW - netRightMargin) + 10), (float)((netPlotHeight + netTopMargin) - ((int)((((double)netPlotHeight) / ((double)netSteps)) * (k + 0.5)))));
+                        e.Graphics.DrawLine(Pens.GreenYellow, netAxisLeft - 10, (netPlotHeight + netTopMargin) - ((int)(((double)netPlotHeight / netSteps) * (k + 0.5))), (this.picbW - netRightMargin) + 10, (netPlotHeight + netTopMargin) - ((int)(((double)netPlotHeight / netSteps) * (k + 0.5))));
                     }
                 }
-                int netLabelStep = (int)Math.Ceiling(((double)netMonths) / 10.0);
+                int netLabelStep = (int)Math.Ceiling(netMonths / 10.0);
                 int netLabelCount = netMonths / netLabelStep;
                 int netPlotWidth = (this.picbW - netAxisLeft) - netRightMargin;
                 for (int n = 0; n <= netLabelCount; n++)
@@ -1481,21 +1481,21 @@ namespace PELVORIO
                     if (this.getuFlg)
                     {
                         string label = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-n * netLabelStep));
-                        e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)netPlotWidth) * netLabelStep) / ((double)netMonths)) * n))), (float)(this.picbH - netBottomMargin));
+                        e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)netPlotWidth * netLabelStep) / netMonths) * n)), this.picbH - netBottomMargin);
                     }
                     else
                     {
                         string label = string.Format("{0:yy/MM}", this.MaxW.AddYears(-n * netLabelStep));
-                        e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)netPlotWidth) * netLabelStep) / ((double)netMonths)) * n))), (float)(this.picbH - netBottomMargin));
+                        e.Graphics.DrawString(label, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)netPlotWidth * netLabelStep) / netMonths) * n)), this.picbH - netBottomMargin);
                     }
                 }
                 // One bar per month in palette colour 0, reading index 11 at the right through
                 // index 0 at the left, as in graph30net.
                 for (int month = 0; month < 12; month++)
                 {
-                    int x = (this.picbW - netRightMargin) - ((int)((((double)month) / ((double)netMonths)) * netPlotWidth));
-                    SolidBrush brush2 = new SolidBrush(Color.FromArgb(150, this.br[0]));
-                    Pen pen4 = new Pen(this.br[0]);
+                    int x = (this.picbW - netRightMargin) - ((int)(((double)month / netMonths) * netPlotWidth));
+                    SolidBrush brush = new SolidBrush(Color.FromArgb(150, this.br[0]));
+                    Pen barPen = new Pen(this.br[0]);
                     double value = Convert.ToDouble(this.frmGT.syu[11 - month] + this.frmGT.hiyo[11 - month]);
                     double baseValue = 0.0;
                     int y;
@@ -1521,23 +1521,21 @@ namespace PELVORIO
                         baseValue = value;
                         value = 0.0;
                     }
-                    e.Graphics.FillRectangle(brush2, x - 10, y, 20, (int)((((value - baseValue) * netPlotHeight) / netSteps) / netUnit));
-                    e.Graphics.DrawRectangle(pen4, x - 10, y, 20, (int)((((value - baseValue) * netPlotHeight) / netSteps) / netUnit));
-                    brush2.Dispose();
-                    pen4.Dispose();
+                    e.Graphics.FillRectangle(brush, x - 10, y, 20, (int)((((value - baseValue) * netPlotHeight) / netSteps) / netUnit));
+                    e.Graphics.DrawRectangle(barPen, x - 10, y, 20, (int)((((value - baseValue) * netPlotHeight) / netSteps) / netUnit));
+                    brush.Dispose();
+                    barPen.Dispose();
                 }
             }
             else if (this.sType == 1)
             {
                 // Line chart on paper with a fixed title, using graphLine's scale and point
                 // layout.
-                StringFormat format4 = new StringFormat();
-                RectangleF ef = new RectangleF();
-                format4.Alignment = StringAlignment.Near;
-                string str2 = "";
-                str2 = "損益グラフ";
-                ef = new RectangleF((float)left, (float)top, 800f, (float)titleHeight);
-                e.Graphics.DrawString(str2, font, Brushes.Black, ef, format4);
+                StringFormat format = new StringFormat();
+                RectangleF layoutRectangle = new RectangleF();
+                format.Alignment = StringAlignment.Near;
+                layoutRectangle = new RectangleF(left, top, 800f, titleHeight);
+                e.Graphics.DrawString("損益グラフ", titleFont, Brushes.Black, layoutRectangle, format);
                 // The axis top is the largest absolute single cell among the selected accounts,
                 // matching graphLine.
                 double maxV = 0.0;
@@ -1572,7 +1570,7 @@ namespace PELVORIO
                 long unit = 1L;
                 while (true)
                 {
-                    double ratio = (range / 10.0) / ((double)unit);
+                    double ratio = range / 10.0 / unit;
                     if (ratio <= 1.0)
                     {
                         break;
@@ -1595,57 +1593,57 @@ namespace PELVORIO
                 int bottomMargin = 30;
                 int topMargin = top + 50;
                 int plotHeight = (this.picbH - bottomMargin) - topMargin;
-                format4 = new StringFormat();
-                format4.Alignment = StringAlignment.Far;
+                format = new StringFormat();
+                format.Alignment = StringAlignment.Far;
                 int rightMargin = 20;
                 for (int k = 0; k <= steps; k++)
                 {
-                    ef = new RectangleF((float)left, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))) - 10), 80f, 30f);
+                    layoutRectangle = new RectangleF(left, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k))) - 10, 80f, 30f);
                     if (unit >= 10L)
                     {
-                        e.Graphics.DrawString(string.Format("{0:#,##0}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, ef, format4);
+                        e.Graphics.DrawString(string.Format("{0:#,##0}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format);
                     }
                     else if (unit >= 1L)
                     {
-                        e.Graphics.DrawString(string.Format("{0:0.0}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, ef, format4);
+                        e.Graphics.DrawString(string.Format("{0:0.0}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format);
                     }
                     else
                     {
-                        e.Graphics.DrawString(string.Format("{0:0.000}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, ef, format4);
+                        e.Graphics.DrawString(string.Format("{0:0.000}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format);
                     }
-                    Pen pen5 = Pens.Orange;
+                    Pen pen = Pens.Orange;
                     if ((minV + (k * unit)) == 0.0)
                     {
-                        pen5 = Pens.Green;
+                        pen = Pens.Green;
                     }
-                    e.Graphics.DrawLine(pen5, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))));
+                    e.Graphics.DrawLine(pen, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k)), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k)));
                     if ((steps <= 3) && (k < steps))
                     {
                         for (int m = 1; m < 10; m++)
                         {
-                            e.Graphics.DrawLine(Pens.White, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + (0.1 * m))))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + (0.1 * m))))));
+                            e.Graphics.DrawLine(Pens.White, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + (0.1 * m)))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + (0.1 * m)))));
                         }
-                        e.Graphics.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))));
-                        RectangleF tF = new RectangleF((float)left, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))) - 10), 80f, 30f);
+                        e.Graphics.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))));
+                        RectangleF tF = new RectangleF(left, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5)))) - 10, 80f, 30f);
                         if (unit >= 10L)
                         {
-                            e.Graphics.DrawString(string.Format("{0:#,##0}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format4);
+                            e.Graphics.DrawString(string.Format("{0:#,##0}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format);
                         }
                         else if (unit >= 1L)
                         {
-                            e.Graphics.DrawString(string.Format("{0:0.0}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format4);
+                            e.Graphics.DrawString(string.Format("{0:0.0}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format);
                         }
                         else
                         {
-                            e.Graphics.DrawString(string.Format("{0:0.000}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format4);
+                            e.Graphics.DrawString(string.Format("{0:0.000}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format);
                         }
                     }
                     else if ((steps <= 5) && (k < steps))
                     {
-                        e.Graphics.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))));
+                        e.Graphics.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))));
                     }
                 }
-                int labelStep = (int)Math.Ceiling(((double)step) / 10.0);
+                int labelStep = (int)Math.Ceiling(step / 10.0);
                 int labelCount = step / labelStep;
                 int plotWidth = (this.picbW - axisLeft) - rightMargin;
                 for (int n = 0; n <= labelCount; n++)
@@ -1653,18 +1651,18 @@ namespace PELVORIO
                     if (this.getuFlg)
                     {
                         string s = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-n * labelStep));
-                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
+                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / step) * n)), this.picbH - bottomMargin);
                     }
                     else
                     {
                         string s = string.Format("{0:yy/MM}", this.MaxW.AddYears(-n * labelStep));
-                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
+                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / step) * n)), this.picbH - bottomMargin);
                     }
                 }
                 double lineValue = 0.0;
                 int prevY = 0;
-                format4 = new StringFormat();
-                format4.Alignment = StringAlignment.Near;
+                format = new StringFormat();
+                format.Alignment = StringAlignment.Near;
                 // The legend follows selection order, since lines are not stacked, starting 600
                 // units right of and 50 below the margin corner.
                 int legendLeft = 600;
@@ -1675,37 +1673,37 @@ namespace PELVORIO
                     string s = row["kamoku"].ToString();
                     legendWidth = 150;
                     legendHeight = lineHeight;
-                    ef = new RectangleF((float)(left + legendLeft), (float)((top + legendTop) + (idx * lineHeight)), (float)legendWidth, (float)legendHeight);
-                    e.Graphics.DrawString(s, font2, Brushes.Black, ef, format4);
+                    layoutRectangle = new RectangleF(left + legendLeft, (top + legendTop) + (idx * lineHeight), legendWidth, legendHeight);
+                    e.Graphics.DrawString(s, legendFont, Brushes.Black, layoutRectangle, format);
                 }
                 for (int idx = 0; idx < this.frmGT.selkamoku.Count; idx++)
                 {
                     // Each account's line restarts prevX and prevY, so lines for different
                     // accounts never join.
-                    DataRow row2 = this.frmGT.dTblHst2.Rows.Find(this.frmGT.selkamoku[idx]);
+                    DataRow sumRow = this.frmGT.dTblHst2.Rows.Find(this.frmGT.selkamoku[idx]);
                     int prevX = 0;
                     lineValue = 0.0;
                     prevY = 0;
                     for (int month = 0; month < 12; month++)
                     {
-                        int x = (this.picbW - rightMargin) - ((int)((((double)month) / ((double)step)) * plotWidth));
-                        lineValue = Math.Abs(Convert.ToDouble(row2[15 - month]));
+                        int x = (this.picbW - rightMargin) - ((int)(((double)month / step) * plotWidth));
+                        lineValue = Math.Abs(Convert.ToDouble(sumRow[15 - month]));
                         int y = (this.picbH - bottomMargin) - ((int)(((lineValue * plotHeight) / steps) / unit));
-                        SolidBrush brush3 = new SolidBrush(this.br[idx % 40]);
-                        Pen pen6 = new Pen(this.br[idx % 40]);
+                        SolidBrush brush = new SolidBrush(this.br[idx % 40]);
+                        Pen linePen = new Pen(this.br[idx % 40]);
                         // The legend dot for account idx sits on legend row idx. Because it is
                         // drawn inside the month loop, it is painted twelve times in the same
                         // place.
-                        e.Graphics.FillEllipse(brush3, (left + legendLeft) - 20, ((top + legendTop) + (idx * lineHeight)) + 5, 9, 9);
-                        e.Graphics.FillEllipse(brush3, x - 5, y - 5, 10, 10);
+                        e.Graphics.FillEllipse(brush, (left + legendLeft) - 20, ((top + legendTop) + (idx * lineHeight)) + 5, 9, 9);
+                        e.Graphics.FillEllipse(brush, x - 5, y - 5, 10, 10);
                         if (month != 0)
                         {
-                            e.Graphics.DrawLine(pen6, x, y, prevX, prevY);
+                            e.Graphics.DrawLine(linePen, x, y, prevX, prevY);
                         }
                         prevY = y;
                         prevX = x;
-                        brush3.Dispose();
-                        pen6.Dispose();
+                        brush.Dispose();
+                        linePen.Dispose();
                     }
                 }
             }
@@ -1715,10 +1713,8 @@ namespace PELVORIO
                 StringFormat format = new StringFormat();
                 RectangleF layoutRectangle = new RectangleF();
                 format.Alignment = StringAlignment.Near;
-                string str = "";
-                str = "損益グラフ";
-                layoutRectangle = new RectangleF((float)left, (float)top, 800f, (float)titleHeight);
-                e.Graphics.DrawString(str, font, Brushes.Black, layoutRectangle, format);
+                layoutRectangle = new RectangleF(left, top, 800f, titleHeight);
+                e.Graphics.DrawString("損益グラフ", titleFont, Brushes.Black, layoutRectangle, format);
                 // The axis top is the largest monthly sum of absolute values over the selected
                 // accounts, so the tallest printed stack reaches it.
                 double maxV = 0.0;
@@ -1752,7 +1748,7 @@ namespace PELVORIO
                 long unit = 1L;
                 while (true)
                 {
-                    double ratio = (range / 10.0) / ((double)unit);
+                    double ratio = range / 10.0 / unit;
                     if (ratio <= 1.0)
                     {
                         break;
@@ -1780,7 +1776,7 @@ namespace PELVORIO
                 int rightMargin = 20;
                 for (int k = 0; k <= steps; k++)
                 {
-                    layoutRectangle = new RectangleF((float)left, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))) - 10), 80f, 30f);
+                    layoutRectangle = new RectangleF(left, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k))) - 10, 80f, 30f);
                     if (unit >= 10L)
                     {
                         e.Graphics.DrawString(string.Format("{0:#,##0}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format);
@@ -1793,20 +1789,20 @@ namespace PELVORIO
                     {
                         e.Graphics.DrawString(string.Format("{0:0.000}", minV + (k * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, layoutRectangle, format);
                     }
-                    Pen pen7 = Pens.Orange;
+                    Pen pen = Pens.Orange;
                     if ((minV + (k * unit)) == 0.0)
                     {
-                        pen7 = Pens.Green;
+                        pen = Pens.Green;
                     }
-                    e.Graphics.DrawLine(pen7, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * k))));
+                    e.Graphics.DrawLine(pen, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k)), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * k)));
                     if ((steps <= 3) && (k < steps))
                     {
                         for (int m = 1; m < 10; m++)
                         {
-                            e.Graphics.DrawLine(Pens.White, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + (0.1 * m))))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + (0.1 * m))))));
+                            e.Graphics.DrawLine(Pens.White, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + (0.1 * m)))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + (0.1 * m)))));
                         }
-                        e.Graphics.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))));
-                        RectangleF tF = new RectangleF((float)left, (float)(((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))) - 10), 80f, 30f);
+                        e.Graphics.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))));
+                        RectangleF tF = new RectangleF(left, ((plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5)))) - 10, 80f, 30f);
                         if (unit >= 10L)
                         {
                             e.Graphics.DrawString(string.Format("{0:#,##0}", minV + ((k + 0.5) * unit)), new Font("MSP ゴシック", 9f), Brushes.Black, tF, format);
@@ -1822,10 +1818,10 @@ namespace PELVORIO
                     }
                     else if ((steps <= 5) && (k < steps))
                     {
-                        e.Graphics.DrawLine(Pens.GreenYellow, (float)(axisLeft - 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))), (float)((this.picbW - rightMargin) + 10), (float)((plotHeight + topMargin) - ((int)((((double)plotHeight) / ((double)steps)) * (k + 0.5)))));
+                        e.Graphics.DrawLine(Pens.GreenYellow, axisLeft - 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))), (this.picbW - rightMargin) + 10, (plotHeight + topMargin) - ((int)(((double)plotHeight / steps) * (k + 0.5))));
                     }
                 }
-                int labelStep = (int)Math.Ceiling(((double)step) / 10.0);
+                int labelStep = (int)Math.Ceiling(step / 10.0);
                 int labelCount = step / labelStep;
                 int plotWidth = (this.picbW - axisLeft) - rightMargin;
                 for (int n = 0; n <= labelCount; n++)
@@ -1833,12 +1829,12 @@ namespace PELVORIO
                     if (this.getuFlg)
                     {
                         string s = string.Format("{0:yy/MM}", this.MaxW.AddMonths(-n * labelStep));
-                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
+                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / step) * n)), this.picbH - bottomMargin);
                     }
                     else
                     {
                         string s = string.Format("{0:yy/MM}", this.MaxW.AddYears(-n * labelStep));
-                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (float)((this.picbW - 35) - ((int)(((((double)plotWidth) * labelStep) / ((double)step)) * n))), (float)(this.picbH - bottomMargin));
+                        e.Graphics.DrawString(s, new Font("MSP ゴシック", 9f), Brushes.Blue, (this.picbW - 35) - ((int)((((double)plotWidth * labelStep) / step) * n)), this.picbH - bottomMargin);
                     }
                 }
                 double total = 0.0;
@@ -1855,14 +1851,14 @@ namespace PELVORIO
                     string s = row["kamoku"].ToString();
                     legendWidth = 150;
                     legendHeight = lineHeight;
-                    layoutRectangle = new RectangleF((float)(left + legendLeft), (float)((top + legendTop) + (idx * lineHeight)), (float)legendWidth, (float)legendHeight);
-                    e.Graphics.DrawString(s, font2, Brushes.Black, layoutRectangle, format);
+                    layoutRectangle = new RectangleF(left + legendLeft, (top + legendTop) + (idx * lineHeight), legendWidth, legendHeight);
+                    e.Graphics.DrawString(s, legendFont, Brushes.Black, layoutRectangle, format);
                 }
                 for (int month = 0; month < 12; month++)
                 {
                     total = 0.0;
                     prevHeight = 0;
-                    int x = (this.picbW - rightMargin) - ((int)((((double)month) / ((double)step)) * plotWidth));
+                    int x = (this.picbW - rightMargin) - ((int)(((double)month / step) * plotWidth));
                     // Stacks follow selection order, so the first selected account is printed at
                     // the bottom of each bar.
                     for (int idx = 0; idx < this.frmGT.selkamoku.Count; idx++)
@@ -1870,17 +1866,17 @@ namespace PELVORIO
                         DataRow row = this.frmGT.dTblHst2.Rows.Find(this.frmGT.selkamoku[idx]);
                         total = Math.Abs(Convert.ToDouble(row[15 - month])) + total;
                         int y = (this.picbH - bottomMargin) - ((int)(((total * plotHeight) / steps) / unit));
-                        SolidBrush brush4 = new SolidBrush(Color.FromArgb(150, this.br[idx % 40]));
-                        Pen pen8 = new Pen(this.br[idx % 40]);
+                        SolidBrush brush = new SolidBrush(Color.FromArgb(150, this.br[idx % 40]));
+                        Pen barPen = new Pen(this.br[idx % 40]);
                         // The dot for account idx goes on legend row Count - idx - 1, which lines
                         // it up with the reversed text. It is repainted once per month at the same
                         // spot.
-                        e.Graphics.FillEllipse(brush4, (left + legendLeft) - 20, ((top + legendTop) + (((this.frmGT.selkamoku.Count - idx) - 1) * lineHeight)) + 5, 9, 9);
-                        e.Graphics.FillRectangle(brush4, x - 10, y, 20, ((int)(((total * plotHeight) / steps) / unit)) - prevHeight);
-                        e.Graphics.DrawRectangle(pen8, x - 10, y, 20, ((int)(((total * plotHeight) / steps) / unit)) - prevHeight);
+                        e.Graphics.FillEllipse(brush, (left + legendLeft) - 20, ((top + legendTop) + (((this.frmGT.selkamoku.Count - idx) - 1) * lineHeight)) + 5, 9, 9);
+                        e.Graphics.FillRectangle(brush, x - 10, y, 20, ((int)(((total * plotHeight) / steps) / unit)) - prevHeight);
+                        e.Graphics.DrawRectangle(barPen, x - 10, y, 20, ((int)(((total * plotHeight) / steps) / unit)) - prevHeight);
                         prevHeight = (int)(((total * plotHeight) / steps) / unit);
-                        brush4.Dispose();
-                        pen8.Dispose();
+                        brush.Dispose();
+                        barPen.Dispose();
                     }
                 }
             }
