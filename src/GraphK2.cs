@@ -183,8 +183,7 @@ namespace PELVORIO
                 // Each circle gets its own bitmap. The Graphics is released before the bitmap is
                 // added to the image list, and the list's order follows the loop, so image i is
                 // colour i.
-                Bitmap bitmap = new Bitmap(width, width);
-                Image image = bitmap;
+                Image image = new Bitmap(width, width);
                 Graphics graphics = Graphics.FromImage(image);
                 graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
                 graphics.SmoothingMode = SmoothingMode.HighQuality;
@@ -852,10 +851,9 @@ namespace PELVORIO
                 row = this.frmGT.dTblHst2.Rows.Find(kamokuId);
                 for (int i = 0; i < 12; i++)
                 {
-                    double value = 0.0;
                     // Absolute values, as in the bars, so each line shows magnitude regardless of
                     // the stored sign.
-                    value = Math.Abs(Convert.ToDouble(row[4 + i]));
+                    double value = Math.Abs(Convert.ToDouble(row[4 + i]));
                     if (value > maxV)
                     {
                         maxV = value;
@@ -1049,8 +1047,7 @@ namespace PELVORIO
         /// </summary>
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int selectedIndex = this.comboBox1.SelectedIndex;
-            switch (selectedIndex)
+            switch (this.comboBox1.SelectedIndex)
             {
                 case 0:
                     this.kirikae = 0;
@@ -1546,8 +1543,7 @@ namespace PELVORIO
                     row = this.frmGT.dTblHst2.Rows.Find(kamokuId);
                     for (int i = 0; i < 12; i++)
                     {
-                        double value = 0.0;
-                        value = Math.Abs(Convert.ToDouble(row[4 + i]));
+                        double value = Math.Abs(Convert.ToDouble(row[4 + i]));
                         if (value > maxV)
                         {
                             maxV = value;
