@@ -649,19 +649,19 @@ namespace PELVORIO
                 {
                     DataRow r1 = frmM.mstK3.Rows.Find(selKid);
                     DataRow r2 = frmM.mstK2.Rows.Find(r1["pID"]);
-                    if (Convert.ToInt64(r2["pID"]) == 7) mynch = 1;
+                    if (Convert.ToInt64(r2["pID"]) == frmM.CReID) mynch = 1;
                     Kid = selKid;
                 }
                 else if (selLevel == 2)
                 {
                     DataRow r2 = frmM.mstK2.Rows.Find(selKid);
-                    if (Convert.ToInt64(r2["pID"]) == 7) mynch = 1;
+                    if (Convert.ToInt64(r2["pID"]) == frmM.CReID) mynch = 1;
                     DataView dv1 = new DataView(frmM.mstK3, "pID=" + selKid.ToString(), "sNum DESC,ID ASC", DataViewRowState.CurrentRows);
                     Kid = Convert.ToInt64(dv1[0]["ID"]);
                 }
                 else if (selLevel == 1)
                 {
-                    if (selKid == 7) mynch = 1;
+                    if (selKid == frmM.CReID) mynch = 1;
                     DataView dv2 = new DataView(frmM.mstK2, "pID=" + selKid.ToString(), "sNum DESC,ID ASC", DataViewRowState.CurrentRows);
                     DataView dv1 = new DataView(frmM.mstK3, "pID=" + dv2[0]["ID"].ToString(), "sNum DESC,ID ASC", DataViewRowState.CurrentRows);
                     Kid = Convert.ToInt64(dv1[0]["ID"]);
@@ -832,13 +832,13 @@ namespace PELVORIO
             int selIndex = col[0];
             DataRowView dv1 = dVhist[selIndex];
             long kg = -10;
-            if (Convert.ToInt64(dv1["kppID"]) == 15) // 分配計上額科目
+            if (Convert.ToInt64(dv1["kppID"]) == frmM.MAeID) // 分配計上額科目
             {
                 kg = Convert.ToInt64(dv1["kID"]);
             }
             else
             {
-                if (Convert.ToInt64(dv1["sppID"]) == 15) // 分配計上額科目
+                if (Convert.ToInt64(dv1["sppID"]) == frmM.MAeID) // 分配計上額科目
                 {
                     kg = Convert.ToInt64(dv1["sID"]);
                 }

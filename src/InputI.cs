@@ -436,7 +436,7 @@ namespace PELVORIO {
             payI.frmM = frmM;
             int indexK = comboBoxK.SelectedIndex;
             DataRow drowK2 = frmM.mstK2.Rows.Find(dVk[indexK]["pID"]);
-            if (Convert.ToInt64(drowK2["pID"]) == 7) {
+            if (Convert.ToInt64(drowK2["pID"]) == frmM.CReID) {
                 // クレジットカードであるならば。
                 tk = 1;
                 DataRowView row = dVk[indexK];
