@@ -1049,7 +1049,7 @@ namespace PELVORIO
 						long tKin = 0;
 						tKin = Convert.ToInt64(dView[i]["Kin"]);
 						if (Convert.ToInt32(dView[i]["trnsType"]) > 0) tKin = -tKin;//支出はマイナス金額をセット
-						xmlw.WriteElementString("金額", string.Format("{0:0}", (object)tKin));
+						xmlw.WriteElementString("金額", string.Format("{0:0}", tKin));
 						xmlw.WriteEndElement();
 					}
 					xmlw.WriteEndElement();

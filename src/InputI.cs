@@ -336,7 +336,7 @@ namespace PELVORIO {
                 DataView dv = new DataView(frmM.tblPtr, "", "ID DESC", DataViewRowState.CurrentRows);
                 Int64 ID;
                 if (dv.Count == 0) {
-                    ID = (long)1;
+                    ID = 1;
                 } else {
                     ID = Convert.ToInt64(dv[0]["ID"]) + 1;
                 }

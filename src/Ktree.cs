@@ -290,16 +290,16 @@ namespace PELVORIO
 
 				if (treeView1.Nodes[asF].FirstNode == null) { 
 					treeView1.SelectedNode=
-						treeView1.Nodes[(int)asF];
-				}else if (treeView1.Nodes[asF].Nodes[(int)l1].FirstNode == null) { 
+						treeView1.Nodes[asF];
+				}else if (treeView1.Nodes[asF].Nodes[l1].FirstNode == null) { 
 					treeView1.SelectedNode=
-						treeView1.Nodes[(int)asF].Nodes[(int)l1];
-				}else if (treeView1.Nodes[asF].Nodes[(int)l1].Nodes[(int)l2].FirstNode == null) { 
+						treeView1.Nodes[asF].Nodes[l1];
+				}else if (treeView1.Nodes[asF].Nodes[l1].Nodes[l2].FirstNode == null) { 
 					treeView1.SelectedNode=
-						treeView1.Nodes[(int)asF].Nodes[(int)l1].Nodes[(int)l2];
+						treeView1.Nodes[asF].Nodes[l1].Nodes[l2];
 				}else{
 					treeView1.SelectedNode=
-						treeView1.Nodes[(int)asF].Nodes[(int)l1].Nodes[(int)l2].Nodes[(int)l3];
+						treeView1.Nodes[asF].Nodes[l1].Nodes[l2].Nodes[l3];
 				}
 			}
 		}
@@ -547,7 +547,7 @@ namespace PELVORIO
 
 						Ktree_Load(sender, e);
 						treeView1.SelectedNode=
-							treeView1.Nodes[Nd].Nodes[(int)lv1].Nodes[(int)lv2];
+							treeView1.Nodes[Nd].Nodes[lv1].Nodes[lv2];
 					}
 				}else if (i == 1){
 					lv1 = nd.Index ;
@@ -616,7 +616,7 @@ namespace PELVORIO
 
 						Ktree_Load(sender, e);
 						treeView1.SelectedNode=
-							treeView1.Nodes[Nd].Nodes[(int)lv1];
+							treeView1.Nodes[Nd].Nodes[lv1];
 					}
 				}else if (i == 0){
 					Nd = nd.Index ;
@@ -772,7 +772,7 @@ namespace PELVORIO
 
 					Ktree_Load(sender, e);
 					treeView1.SelectedNode = 
-						treeView1.Nodes[Nd].Nodes[(int)lv1].Nodes[(int)lv2];
+						treeView1.Nodes[Nd].Nodes[lv1].Nodes[lv2];
 				}else if (i == 2){
 					lv2 = nd.Index;
 					lv1 = nd.Parent.Index;
@@ -852,7 +852,7 @@ namespace PELVORIO
 					}
 
 					Ktree_Load(sender, e);
-					treeView1.SelectedNode = treeView1.Nodes[Nd].Nodes[(int)lv1];
+					treeView1.SelectedNode = treeView1.Nodes[Nd].Nodes[lv1];
 				}else if (i == 1){
 					lv1 = nd.Index;
 					Nd = nd.Parent.Index;

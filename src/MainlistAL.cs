@@ -431,10 +431,10 @@ namespace PELVORIO {
                     int imh = im.Height;
                     double aspect = (double)imw / (double)imh;
                     if (aspect <= 1) {
-                        imh = (int)pictureBox1.Height;
+                        imh = pictureBox1.Height;
                         imw = (int)(aspect * imh);
                     } else {
-                        imw = (int)pictureBox1.Width;
+                        imw = pictureBox1.Width;
                         imh = (int)(imw / aspect);
                     }
                     Image.GetThumbnailImageAbort callBack = new Image.GetThumbnailImageAbort(ThumbnailCallback);
@@ -479,7 +479,7 @@ namespace PELVORIO {
         }
 
         private void 新規作成ToolStripMenuItem_Click(object sender, System.EventArgs e) {
-            InputAL frm2 = new InputAL(1, (long)-10);
+            InputAL frm2 = new InputAL(1, -10);
             frm2.Ft = this.listView1.Font;
             frm2.frmMain = this.frmM;
             if (this.comboBox1.SelectedIndex == 2) {

@@ -764,19 +764,19 @@ namespace PELVORIO
 				}
 				if (frmt.lv1 < 0 )
 				{
-					selLevel = (int)0;
+					selLevel = 0;
 				}
 				else if (frmt.lv2 < 0 )
 				{
-					selLevel = (int)1;
+					selLevel = 1;
 				}
 				else if (frmt.lv3 < 0 )
 				{
-					selLevel = (int)2;
+					selLevel = 2;
 				}
 				else
 				{
-					selLevel = (int)3;
+					selLevel = 3;
 				}
 
 				bool cflg = false;
